@@ -1,5 +1,3 @@
-using MetroFramework;
-using MetroFramework.Forms;
 using MySql.Data.MySqlClient;
 using System;
 using System.Collections.Generic;

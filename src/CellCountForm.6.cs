@@ -9,8 +9,6 @@ using System.Linq;
 using System.Net;
 using MySql.Data.MySqlClient;
 using System.Text.RegularExpressions;
-using MetroFramework.Forms;
-using MetroFramework;
 
 namespace main
 {
@@ -402,7 +400,7 @@ namespace main
                     // characters that sit between Z and a.
                     Match latin = Regex.Match(taxname, "[A-z]");
                     string keyword = latin.Success ? taxname : cntoen(taxname);
-                    Process.Start(searchstr + keyword);
+                    openshell(searchstr + keyword);
                 }
             }
             else if (e.ColumnIndex == GlobalConfig.ccsmpcol && GlobalConfig.loadpicenabled && e.RowIndex >= 0)
@@ -510,7 +508,7 @@ namespace main
             stream.Close();
 
             // 打开 PDF 文件
-            System.Diagnostics.Process.Start("help.pdf");
+            openshell("help.pdf");
         }
 
         private void 设置为样品首行ToolStripMenuItem_Click(object sender, EventArgs e)

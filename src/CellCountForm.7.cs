@@ -1,6 +1,5 @@
 namespace main
 {
-    using MetroFramework;
     using MySql.Data.MySqlClient;
     using Renci.SshNet;
     using Renci.SshNet.Common;
@@ -453,7 +452,7 @@ namespace main
                 }
             }
             statuslbl.Text = "报告生成完成！（" + fullpath + "）";
-            Process.Start(fullpath + surveyid + ".pdf");
+            openshell(fullpath + surveyid + ".pdf");
 
         }
 
@@ -733,7 +732,7 @@ namespace main
 
         private void 在线分析ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Process.Start(GlobalConfig.onlinead);
+            openshell(GlobalConfig.onlinead);
             this.uploadpics();
         }
 

@@ -10,7 +10,6 @@ using System.Diagnostics;
 using System.Management;
 using System.Data.SqlClient;
 using Renci.SshNet;
-using MetroFramework.Forms;
 using System.Drawing.Drawing2D;
 
 
@@ -37,7 +36,7 @@ namespace main
 
             // Entry k of cursmptaxs belongs to grid row cursmprow1 + k, and the Return handler
             // relies on this to map a match back to its row.
-            for (int i = cursmprow1; i <= lastrowind(ccdgv, GlobalConfig.ccsmpcol); i++)
+            for (int i = cursmprow1; i <= lastrowind(CcDataGrid, GlobalConfig.ccsmpcol); i++)
             {
 
 
@@ -47,10 +46,10 @@ namespace main
                 // taxon. Each taxon in the sample must have such an entry, since an empty match
                 // list makes [0] throw.
                 cursmptaxs.Add((from x in taxcompleteds.Tables[0].Rows.OfType<DataRow>()
-                                where x[0].ToString().Contains(" " + Convert.ToString(ccdgv[GlobalConfig.cctaxcol, (i)].Value))
+                                where x[0].ToString().Contains(" " + Convert.ToString(CcDataGrid[GlobalConfig.cctaxcol, (i)].Value))
                                 select x[0]).ToList<object>()[0].ToString());
                 cursmptaxsource.Add((from x in taxcompleteds.Tables[0].Rows.OfType<DataRow>()
-                                     where x[0].ToString().Contains(" " + Convert.ToString(ccdgv[GlobalConfig.cctaxcol, (i)].Value))
+                                     where x[0].ToString().Contains(" " + Convert.ToString(CcDataGrid[GlobalConfig.cctaxcol, (i)].Value))
                                      select x[0]).ToList<object>()[0].ToString());
 
 
@@ -66,7 +65,7 @@ namespace main
                 tb.AutoCompleteCustomSource = cursmptaxsource;
                 tb.AutoCompleteSource = AutoCompleteSource.CustomSource;
                 // Places the box on the current cell's row, ending at that cell's right edge.
-                tb.Location = new System.Drawing.Point(ccdgv.GetCellDisplayRectangle(ccdgv.CurrentCell.ColumnIndex, ccdgv.CurrentCell.RowIndex, true).Right - tb.Width, ccdgv.GetCellDisplayRectangle(ccdgv.CurrentCell.ColumnIndex, ccdgv.CurrentCell.RowIndex, true).Y);
+                tb.Location = new System.Drawing.Point(CcDataGrid.GetCellDisplayRectangle(CcDataGrid.CurrentCell.ColumnIndex, CcDataGrid.CurrentCell.RowIndex, true).Right - tb.Width, CcDataGrid.GetCellDisplayRectangle(CcDataGrid.CurrentCell.ColumnIndex, CcDataGrid.CurrentCell.RowIndex, true).Y);
                 tb.AcceptsTab = true;
                 tb.Width = 300;
                 tb.Visible = true;
@@ -98,7 +97,7 @@ namespace main
                     if (ind2 >= 0)
                     {
                         // Only the row changes; the column stays at cursqind.
-                        ccdgv.CurrentCell = ccdgv[cursqind, (cursmprow1 + ind2)];
+                        CcDataGrid.CurrentCell = CcDataGrid[cursqind, (cursmprow1 + ind2)];
 
                     }
 
@@ -112,7 +111,7 @@ namespace main
 
 
                 // Focus returns to the grid whether or not a row was found.
-                ccdgv.Focus();
+                CcDataGrid.Focus();
 
             }
         }
@@ -198,14 +197,14 @@ namespace main
             {
                 // The row, id, taxon and sample are stored in GlobalConfig before the modal dialog
                 // opens. Rows with no taxon open nothing.
-                GlobalConfig.currowind = ccdgv.CurrentCell.RowIndex;
-                if (Convert.ToString(ccdgv[GlobalConfig.cctaxcol, (GlobalConfig.currowind)].Value) != "")
+                GlobalConfig.currowind = CcDataGrid.CurrentCell.RowIndex;
+                if (Convert.ToString(CcDataGrid[GlobalConfig.cctaxcol, (GlobalConfig.currowind)].Value) != "")
                 {
                     // These cells are indexed by column name through cchead, while the taxon check
                     // above uses the column index.
-                    GlobalConfig.curtimeid = Convert.ToString(ccdgv[GlobalConfig.cchead[GlobalConfig.ccidcol], (GlobalConfig.currowind)].Value);
-                    GlobalConfig.curtax = Convert.ToString(ccdgv[GlobalConfig.cchead[GlobalConfig.cctaxcol], (GlobalConfig.currowind)].Value);
-                    GlobalConfig.cursmpid = Convert.ToString(ccdgv[GlobalConfig.cchead[GlobalConfig.ccsmpcol], (GlobalConfig.currowind)].Value);
+                    GlobalConfig.curtimeid = Convert.ToString(CcDataGrid[GlobalConfig.cchead[GlobalConfig.ccidcol], (GlobalConfig.currowind)].Value);
+                    GlobalConfig.curtax = Convert.ToString(CcDataGrid[GlobalConfig.cchead[GlobalConfig.cctaxcol], (GlobalConfig.currowind)].Value);
+                    GlobalConfig.cursmpid = Convert.ToString(CcDataGrid[GlobalConfig.cchead[GlobalConfig.ccsmpcol], (GlobalConfig.currowind)].Value);
                     var cellvol1 = new cellvol();
                     cellvol1.ShowDialog();
 
@@ -221,12 +220,12 @@ namespace main
             if (GlobalConfig.cellsizeenabled)
             {
                 // Same steps as the volume dialog, but gated by cellsizeenabled.
-                GlobalConfig.currowind = ccdgv.CurrentCell.RowIndex;
-                if (Convert.ToString(ccdgv[GlobalConfig.cctaxcol, (GlobalConfig.currowind)].Value) != "")
+                GlobalConfig.currowind = CcDataGrid.CurrentCell.RowIndex;
+                if (Convert.ToString(CcDataGrid[GlobalConfig.cctaxcol, (GlobalConfig.currowind)].Value) != "")
                 {
-                    GlobalConfig.curtimeid = Convert.ToString(ccdgv[GlobalConfig.cchead[GlobalConfig.ccidcol], (GlobalConfig.currowind)].Value);
-                    GlobalConfig.curtax = Convert.ToString(ccdgv[GlobalConfig.cchead[GlobalConfig.cctaxcol], (GlobalConfig.currowind)].Value);
-                    GlobalConfig.cursmpid = Convert.ToString(ccdgv[GlobalConfig.cchead[GlobalConfig.ccsmpcol], (GlobalConfig.currowind)].Value);
+                    GlobalConfig.curtimeid = Convert.ToString(CcDataGrid[GlobalConfig.cchead[GlobalConfig.ccidcol], (GlobalConfig.currowind)].Value);
+                    GlobalConfig.curtax = Convert.ToString(CcDataGrid[GlobalConfig.cchead[GlobalConfig.cctaxcol], (GlobalConfig.currowind)].Value);
+                    GlobalConfig.cursmpid = Convert.ToString(CcDataGrid[GlobalConfig.cchead[GlobalConfig.ccsmpcol], (GlobalConfig.currowind)].Value);
                     var cellsize1 = new cellsize();
                     cellsize1.ShowDialog();
 
@@ -250,7 +249,7 @@ namespace main
 
             // Each training item opens its video through the system's default handler for the
             // link.
-            Process.Start("http://203.0.113.10/trainning/cct_trainning1-1080P.mp4");
+            openshell("http://203.0.113.10/trainning/cct_trainning1-1080P.mp4");
 
 
 
@@ -261,7 +260,7 @@ namespace main
         private void setuptoolStripMenuItem1_Click(object sender, EventArgs e)
         {
 
-            Process.Start("http://203.0.113.10/trainning/cct_trainning2-1080P.mp4");
+            openshell("http://203.0.113.10/trainning/cct_trainning2-1080P.mp4");
 
 
         }
@@ -269,7 +268,7 @@ namespace main
         private void operatetoolStripMenuItem1_Click(object sender, EventArgs e)
         {
 
-            Process.Start("http://203.0.113.10/trainning/cct_trainning3-1080P.mp4");
+            openshell("http://203.0.113.10/trainning/cct_trainning3-1080P.mp4");
 
 
         }
@@ -277,7 +276,7 @@ namespace main
         private void analysistoolStripMenuItem1_Click(object sender, EventArgs e)
         {
 
-            Process.Start("http://203.0.113.10/trainning/cct_trainning4-1080P.mp4");
+            openshell("http://203.0.113.10/trainning/cct_trainning4-1080P.mp4");
 
 
 

@@ -377,6 +377,22 @@ namespace main
             }
             return "'" + MySqlHelper.EscapeString(value) + "'";
         }
+        /// <summary>
+        /// Hands an address or a file to the desktop's opener, as Process.Start does on Windows.
+        /// Mono's shell execute fails on Linux, so there it calls xdg-open itself.
+        /// </summary>
+        private static void openshell(string target)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                System.Diagnostics.Process.Start("xdg-open", "\"" + target.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"");
+            }
+            else
+            {
+                System.Diagnostics.Process.Start(target);
+            }
+        }
+
         private bool taxput(List<int> taxrowschanged, bool pubdb = true)
         {
             if ((taxrowschanged).ToArray().Length == 0)
