@@ -37,7 +37,10 @@ namespace main.Tests
             Environment.SetEnvironmentVariable("OPENER_LOG", OpenerLog);
             Directory.SetCurrentDirectory(Root);
             GlobalConfig.cctdb = "cctdbtest";
-            Sql("DROP DATABASE IF EXISTS cctdbtestpub; DROP DATABASE IF EXISTS cctdbtestinit;", "");
+            foreach (System.Data.DataRow r in Sql("SHOW DATABASES LIKE 'cctdbtest%';", "").Rows)
+            {
+                Sql("DROP DATABASE `" + r[0] + "`;", "");
+            }
             GlobalConfig.loadsetup();
             new login().dbsetup();
         }
