@@ -57,6 +57,7 @@ namespace main
             // 
             // wherecol
             // 
+            this.wherecol.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
             this.wherecol.HeaderText = "适用位置";
             this.wherecol.Name = "wherecol";
             this.wherecol.ReadOnly = true;

@@ -25,7 +25,7 @@ namespace main
             this.label1.Name = "label1";
             this.label1.Size = new System.Drawing.Size(300, 60);
             this.label1.TabIndex = 0;
-            this.label1.Text = "细胞计数系统\r\n\r\n如有问题或建议，请通过软件发行单位的技术支持渠道联系我们。";
+            this.label1.Text = "藻类细胞计数系统\r\n\r\n如有问题或建议，请通过软件发行单位的技术支持渠道联系我们。";
             // 
             // ok
             // 

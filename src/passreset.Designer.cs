@@ -63,7 +63,6 @@ namespace main
             // newpass1
             // 
             this.newpass1.Location = new System.Drawing.Point(115, 61);
-            this.newpass1.MaxLength = 20;
             this.newpass1.Name = "newpass1";
             this.newpass1.PasswordChar = '*';
             this.newpass1.Size = new System.Drawing.Size(150, 21);
@@ -72,7 +71,6 @@ namespace main
             // newpass2
             // 
             this.newpass2.Location = new System.Drawing.Point(115, 96);
-            this.newpass2.MaxLength = 20;
             this.newpass2.Name = "newpass2";
             this.newpass2.PasswordChar = '*';
             this.newpass2.Size = new System.Drawing.Size(150, 21);
