@@ -32,7 +32,6 @@ namespace main
             // ccdprocname
             // 
             this.ccdprocname.FormattingEnabled = true;
-            this.ccdprocname.ItemHeight = 12;
             this.ccdprocname.Items.AddRange(new object[] {
             "cellsens"});
             this.ccdprocname.Location = new System.Drawing.Point(130, 24);

@@ -15,7 +15,7 @@ namespace main.Tests
             Harness.Run(() => Harness.Click(f, "toolStripMenuItem14_Click"));
             string first = f.bakdbname;
             string uid = (string)Harness.Sql("SELECT uid FROM uid WHERE mnum = '" + HardwareInfo.GetMNum() + "';", "cctdbinit").Rows.Cast<System.Data.DataRow>().Single()[0];
-            Assert.Equal("cctdbtest" + uid + "_" + f.bakstr, first);
+            Assert.Equal(Harness.Db + uid + "_" + f.bakstr, first);
             Assert.True(File.Exists(Path.Combine(Harness.Root, "backup", first + ".sql")));
             foreach (string t in new[] { "cc", "blk", "tax", "user", "gsetup" })
             {
@@ -27,7 +27,7 @@ namespace main.Tests
             Thread.Sleep(1100);
             Harness.Run(() => Harness.Click(f, "toolStripMenuItem14_Click"));
             Assert.NotEqual(first, f.bakdbname);
-            Assert.StartsWith("cctdbtest" + uid + "_", f.bakdbname);
+            Assert.StartsWith(Harness.Db + uid + "_", f.bakdbname);
             Assert.Single(Harness.Sql("SELECT uid FROM uid WHERE mnum = '" + HardwareInfo.GetMNum() + "';", "cctdbinit").Rows);
         }
     }

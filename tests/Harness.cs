@@ -21,6 +21,8 @@ namespace main.Tests
     {
         public static string Root;
         public static string OpenerLog;
+        /// <summary>The program's cctdb for the tests (CCT_TESTDB lets runs side by side use their own).</summary>
+        public static readonly string Db = Environment.GetEnvironmentVariable("CCT_TESTDB") ?? "cctdbtest";
 
         public static void Init()
         {
@@ -36,8 +38,8 @@ namespace main.Tests
             Environment.SetEnvironmentVariable("BROWSER", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "opener.sh"));
             Environment.SetEnvironmentVariable("OPENER_LOG", OpenerLog);
             Directory.SetCurrentDirectory(Root);
-            GlobalConfig.cctdb = "cctdbtest";
-            foreach (System.Data.DataRow r in Sql("SHOW DATABASES LIKE 'cctdbtest%';", "").Rows)
+            GlobalConfig.cctdb = Db;
+            foreach (System.Data.DataRow r in Sql("SHOW DATABASES LIKE '" + Db + "%';", "").Rows)
             {
                 Sql("DROP DATABASE `" + r[0] + "`;", "");
             }
@@ -45,9 +47,10 @@ namespace main.Tests
             new login().dbsetup();
         }
 
-        /// <summary>Runs SQL as the program's MySQL user; dbname "" means no default database.</summary>
-        public static DataTable Sql(string sql, string dbname = "cctdbtestpub")
+        /// <summary>Runs SQL as the program's MySQL user in dbname (default the test's cctdbpub; "" for none).</summary>
+        public static DataTable Sql(string sql, string dbname = null)
         {
+            dbname = dbname ?? Db + "pub";
             using (MySqlConnection c = new MySqlConnection("SERVER=127.0.0.1;UID=ucc0000;PASSWORD=****;" + (dbname == "" ? "" : "DATABASE=" + dbname + ";")))
             {
                 DataTable dt = new DataTable();
