@@ -156,7 +156,7 @@ namespace main
 
         public void DataGridViewEnableCopy(DataGridView p_Data)
         {
-            Clipboard.SetData(DataFormats.Text, p_Data.GetClipboardContent());
+            Clipboard.SetDataObject(p_Data.GetClipboardContent());
         }
 
         /// <summary>

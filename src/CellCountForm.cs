@@ -283,7 +283,7 @@ namespace main
                 // Rows are skipped in two cases: a row of the grid named "ccdgv" whose id is not
                 // above 1000, and a row of the grid named "taxdgv" with both taxon names empty.
                 // Grids with other names are never filtered here.
-                if ((dgv.Name != "ccdgv" || !(Convert.ToDouble(CcDataGrid[GlobalConfig.ccidcol, i].Value) > 1000)) && (dgv.Name != "taxdgv" || !(Convert.ToString(TaxDataGrid[GlobalConfig.taxtaxcncol, i].Value) != "" | Convert.ToString(TaxDataGrid[GlobalConfig.taxtaxencol, i].Value) != "")))
+                if ((dgv.Name == "ccdgv" && !(Convert.ToDouble(CcDataGrid[GlobalConfig.ccidcol, i].Value) > 1000)) || (dgv.Name == "taxdgv" && !(Convert.ToString(TaxDataGrid[GlobalConfig.taxtaxcncol, i].Value) != "" | Convert.ToString(TaxDataGrid[GlobalConfig.taxtaxencol, i].Value) != "")))
                 {
                     continue;
                 }

@@ -51,7 +51,7 @@ namespace main
         public static string initdbpass { get { return dbpass; } }
         public static string gghost { get { return "http://" + dbhost + ":8086/hosts"; } }
         public static string onlinead { get { return "http://" + dbhost + ":8086/"; } }
-        public static string hostpath = "C:\\Windows\\System32\\drivers\\etc\\hosts";
+        public static string hostpath = System.IO.Path.Combine(Environment.SystemDirectory, "drivers", "etc", "hosts");
         public static string identpath { get { return rootpath + "/" + identfolder; } }
         public static string encryptkey = "cctkey17";
 
@@ -221,6 +221,14 @@ namespace main
         {
             LinkDataBase ldb = new LinkDataBase();
             Properties.Settings s = Properties.Settings.Default;
+            //Mono保存设置时把未改过的设置写成空值：空值按默认值读入
+            foreach (System.Configuration.SettingsProperty p in s.Properties)
+            {
+                if (Convert.ToString(s[p.Name]) == "")
+                {
+                    s[p.Name] = p.DefaultValue;
+                }
+            }
             dbname = ldb.getgsetupvalue(s.dbname);
             rootpath = ldb.getgsetupvalue(s.rootpath);
             dbhost = ldb.getgsetupvalue(s.dbhost);

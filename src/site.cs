@@ -36,7 +36,7 @@ namespace main
             sitedgv.DataSource = sitedt;
             foreach (DataGridViewColumn column in sitedgv.Columns)
             {
-                // Sorting is off so that grid row indexes stay in table order.
+                // Sorting is off, as in the other grids.
                 column.SortMode = DataGridViewColumnSortMode.NotSortable;
             }
             string[] headtext = { "站点编码", "站点名称", "水体", "经度", "纬度", "备注" };

@@ -29,6 +29,11 @@ namespace main.Tests
             if (Root != null) return;
             Root = Path.Combine(Path.GetTempPath(), "cctest" + DateTime.Now.ToString("HHmmssfff"));
             foreach (string d in new[] { "image", "ccd" }) Directory.CreateDirectory(Path.Combine(Root, d));
+            // The program's user settings and the desktop's file associations come from Root, so
+            // that a run neither reads nor changes this machine's.
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Root);
+            Environment.SetEnvironmentVariable("XDG_DATA_DIRS", Root);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Root);
             Properties.Settings s = Properties.Settings.Default;
             s.dbhost = "default：：127.0.0.1；；";
             s.rootpath = "default：：" + Root + "；；";
