@@ -41,5 +41,24 @@ namespace main.Tests
             Assert.Equal(GlobalConfig.cchead.Length, cc.Columns.Count);
             Assert.StartsWith("用户：root", Harness.Get<ToolStripStatusLabel>(f, "toolStripStatusLabel6").Text);
         }
+
+        [Fact]
+        public void UnreachableDatabaseOpensTheConnectionDialogWhichSavesTheSettings()
+        {
+            Properties.Settings.Default.dbport = "default：：3399；；";
+            bool shown = false;
+            Harness.Run(() => Harness.Login("root", "root"), form =>
+            {
+                if (!(form is dbinit)) return;
+                shown = true;
+                Assert.Equal("3399", Harness.Get<TextBox>(form, "dbport").Text);
+                Harness.Get<TextBox>(form, "dbport").Text = "3306";
+                Harness.Click(form, "save_Click");
+            });
+            Assert.True(shown);
+            Assert.Equal("3306", GlobalConfig.dbport);
+            Assert.Equal("3306", new LinkDataBase().getgsetupvalue(Properties.Settings.Default.dbport));
+            Assert.Equal("root", GlobalConfig.curuser);
+        }
     }
 }
