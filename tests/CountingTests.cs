@@ -9,7 +9,7 @@ namespace main.Tests
     public class CountingTests
     {
         /// <summary>Types value into the counting grid's cell as a user would: enter the cell, edit, end the edit.</summary>
-        public static void Type(CellCountForm f, int col, int row, object value)
+        internal static void Type(CellCountForm f, int col, int row, object value)
         {
             DataGridView cc = Harness.Get<DataGridView>(f, "CcDataGrid");
             cc.CurrentCell = cc[col, row];
