@@ -76,6 +76,7 @@ namespace main.Tests
             row = Saved(f, r);
             Assert.Equal(DBNull.Value, row["cellvol"]);
             Assert.Equal(-1.0, row["bio"]);
+            GlobalConfig.cellvolenabled = false;
         }
     }
 }

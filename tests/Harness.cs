@@ -90,7 +90,8 @@ namespace main.Tests
 
         /// <summary>
         /// Runs action; each message box it raises is recorded and closed (answered Yes when yes is
-        /// set), and each other new form is handed to onForm, which may fill and close it.
+        /// set), and each other new form is handed to onForm, which may fill and close it (without
+        /// onForm it is closed).
         /// </summary>
         public static List<string> Run(Action action, Action<Form> onForm = null, bool yes = false)
         {
@@ -112,6 +113,10 @@ namespace main.Tests
                     else if (onForm != null)
                     {
                         onForm(f);
+                    }
+                    else
+                    {
+                        f.Close();
                     }
                 }
             };
