@@ -16,6 +16,8 @@ namespace main.Tests
         {
             DataGridView tax = Harness.Get<DataGridView>(f, "TaxDataGrid");
             int r = tax.Rows.Cast<DataGridViewRow>().Single(x => Equals(x.Cells[GlobalConfig.taxidcol].Value, id)).Index;
+            // The taxon view is opened first, as the user sees the grid before clicking into it.
+            Harness.Call(f, "showmode", 2, false);
             tax.CurrentCell = tax[GlobalConfig.taxpicpathcol, r];
             Harness.Run(() => Harness.Call(f, "taxdgv_CellClick", tax, new DataGridViewCellEventArgs(GlobalConfig.taxpicpathcol, r)), d =>
             {
