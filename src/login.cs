@@ -49,7 +49,8 @@ namespace main
             string[] gsetuptype = Enumerable.Repeat("VarChar(255)", GlobalConfig.gsetuphead.Length).ToArray();
             gsetuptype[0] = "Integer";
             ldb.createdb(GlobalConfig.cctdb, GlobalConfig.gsetuptb, GlobalConfig.gsetuphead, gsetuptype, Enumerable.Repeat("", GlobalConfig.gsetuphead.Length).ToArray(), 0);
-            ldb.createdb(GlobalConfig.cctdb, GlobalConfig.uidtb, GlobalConfig.uidhead, GlobalConfig.uidtype, GlobalConfig.uidinfo, 0, "init");
+            //初始化连接总是打开cctdbinit
+            ldb.createdb("cctdb", GlobalConfig.uidtb, GlobalConfig.uidhead, GlobalConfig.uidtype, GlobalConfig.uidinfo, 0, "init");
             if (ldb.count(GlobalConfig.cctdb, GlobalConfig.blktb, GlobalConfig.cchead[GlobalConfig.ccpkeyind]) == 0)
             {
                 ldb.blkinit(GlobalConfig.blknline);
