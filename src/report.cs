@@ -13,8 +13,12 @@ namespace main
             InitializeComponent();
         }
 
+        private DataTable cc;
+
         private void report_Load(object sender, EventArgs e)
         {
+            // 只汇总已保存到计数表中的数据
+            cc = new LinkDataBase().get("SELECT * FROM `" + GlobalConfig.cctb + "`;", GlobalConfig.cctdb, "pub").Tables[0];
             smpbox.Items.AddRange(ids(GlobalConfig.ccsmpcol));
             pidbox.Items.AddRange(ids(GlobalConfig.ccpidcol));
         }
@@ -27,7 +31,7 @@ namespace main
 
         private IEnumerable<DataRow> rows()
         {
-            return GlobalConfig.ccds.Tables[0].Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted);
+            return cc.Rows.Cast<DataRow>();
         }
 
         private void smpbox_SelectedIndexChanged(object sender, EventArgs e)
@@ -58,7 +62,8 @@ namespace main
             foreach (var g in taxa)
             {
                 double t = g.Sum(r => num(r[GlobalConfig.cchead[GlobalConfig.cctotcol]]));
-                double b = g.Sum(r => num(r[GlobalConfig.cchead[GlobalConfig.ccbiocol]]));
+                // 生物量-1表示缺细胞体积（未知），不计入
+                double b = g.Sum(r => Math.Max(0, num(r[GlobalConfig.cchead[GlobalConfig.ccbiocol]])));
                 dt.Rows.Add(g.Key, Math.Round(t, 4), Math.Round(b, 4));
                 tot += t;
                 bio += b;
@@ -76,6 +81,7 @@ namespace main
 
         private void copy_Click(object sender, EventArgs e)
         {
+            if (dgv.Rows.Count == 0) return;
             dgv.SelectAll();
             CellCountForm.Instance.DataGridViewEnableCopy(dgv);
         }

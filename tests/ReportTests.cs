@@ -20,6 +20,7 @@ namespace main.Tests
             Harness.Sql("INSERT IGNORE INTO tax (id, taxonen, taxoncn) VALUES (31, 'Microcystis wesenbergii', '惠氏微囊藻'), (32, 'Anabaena spiroides', '螺旋鱼腥藻');"
                 + "INSERT IGNORE INTO cellvol (id, smptimeid, taxonen, cellvol) VALUES (31, 1, 'Microcystis wesenbergii', 100), (32, 1, 'Anabaena spiroides', 200);");
             CellCountForm f = form = Harness.Login("root", "root");
+            f.Width -= 10; // a resize reloads the window's query lists; the rows below come after it
             int first = r = f.lastrowind(Harness.Get<DataGridView>(f, "CcDataGrid"), GlobalConfig.ccsmpcol) + 1;
             string smp = "R" + DateTime.Now.ToString("HHmmssfff");
             Harness.Run(() =>
@@ -40,27 +41,35 @@ namespace main.Tests
         }
 
         [Fact]
-        public void AnalysisReportListsTheSampleTaxaWithDensityBiomassAndTotal()
+        public void AnalysisReportListsTheSavedSampleTaxaWithDensityBiomassAndTotal()
         {
-            string smp = Count(out CellCountForm f, out int r, "Microcystis wesenbergii", "Anabaena spiroides");
-            DataGridView cc = Harness.Get<DataGridView>(f, "CcDataGrid");
+            Harness.Init();
+            Harness.Sql("INSERT IGNORE INTO tax (id, taxonen, taxoncn) VALUES (33, 'Aphanizomenon flos-aquae', '水华束丝藻');"); // no cell volume
+            string smp = Count(out CellCountForm f, out int r, "Microcystis wesenbergii", "Anabaena spiroides", "Aphanizomenon flos-aquae");
             DataTable shown = null;
+            string copied = null;
             Harness.Run(() => Harness.Click(f, "分析报告betaToolStripMenuItem_Click"), form =>
             {
+                Harness.Click(form, "copy_Click"); // nothing picked yet
                 Harness.Get<ComboBox>(form, "smpbox").SelectedItem = smp;
                 shown = (DataTable)Harness.Get<DataGridView>(form, "dgv").DataSource;
+                Harness.Click(form, "copy_Click");
+                copied = Clipboard.GetText();
                 form.Close();
             });
 
-            Func<int, int, double> v = (col, row) => Convert.ToDouble(cc[col, row].Value);
-            double tot = v(GlobalConfig.cctotcol, r) + v(GlobalConfig.cctotcol, r + 1), bio = v(GlobalConfig.ccbiocol, r) + v(GlobalConfig.ccbiocol, r + 1);
-            Assert.True(tot > 0 && bio > 0);
+            DataTable saved = Harness.Sql("SELECT tax, tot, bio FROM cc WHERE smpid = '" + smp + "' ORDER BY id;");
+            Func<int, int, double> v = (row, col) => Convert.ToDouble(saved.Rows[row][col]);
+            Assert.True(v(0, 1) > 0 && v(0, 2) > 0 && v(1, 2) > 0);
+            Assert.Equal(-1, v(2, 2));
             Assert.Equal(new[]
             {
-                new object[] { "Microcystis wesenbergii", Math.Round(v(GlobalConfig.cctotcol, r), 4), Math.Round(v(GlobalConfig.ccbiocol, r), 4) },
-                new object[] { "Anabaena spiroides", Math.Round(v(GlobalConfig.cctotcol, r + 1), 4), Math.Round(v(GlobalConfig.ccbiocol, r + 1), 4) },
-                new object[] { "合计", Math.Round(tot, 4), Math.Round(bio, 4) },
+                new object[] { "Microcystis wesenbergii", Math.Round(v(0, 1), 4), Math.Round(v(0, 2), 4) },
+                new object[] { "Anabaena spiroides", Math.Round(v(1, 1), 4), Math.Round(v(1, 2), 4) },
+                new object[] { "Aphanizomenon flos-aquae", Math.Round(v(2, 1), 4), 0.0 },
+                new object[] { "合计", Math.Round(v(0, 1) + v(1, 1) + v(2, 1), 4), Math.Round(v(0, 2) + v(1, 2), 4) },
             }, shown.Rows.Cast<DataRow>().Select(x => x.ItemArray));
+            Assert.Contains("Anabaena spiroides\t" + Math.Round(v(1, 1), 4), copied);
         }
 
         [Fact]
