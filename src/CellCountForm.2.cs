@@ -181,12 +181,13 @@ namespace main
                     f = true;
                 }
             }
-            // Row index Rows.Count of taxds is the grid's new-row placeholder, one past the last
-            // data row, so every write below fills that row.
+            // A new row is added at the end of taxds (the grid has no new-row placeholder: Mono's
+            // breaks on a bound grid), and every write below fills it, at index Rows.Count - 1.
             if (f)
             {
                 showmode(3, true);
                 TaxDataGrid.Focus();
+                GlobalConfig.taxds.Tables[0].Rows.Add();
                 // A name with Latin letters goes into column 1, with the cursor left on column 2.
                 // Otherwise the name goes into column 2 and the cursor is left on column 1.
                 Match m = Regex.Match(taxname, "[A-z]");
@@ -194,17 +195,17 @@ namespace main
                 Match m2 = Regex.Match(taxname, "未知藻");
                 if (m.Success)
                 {
-                    TaxDataGrid.CurrentCell = TaxDataGrid[2, GlobalConfig.taxds.Tables[0].Rows.Count];
-                    TaxDataGrid[1, GlobalConfig.taxds.Tables[0].Rows.Count].Value = taxname;
+                    TaxDataGrid.CurrentCell = TaxDataGrid[2, GlobalConfig.taxds.Tables[0].Rows.Count - 1];
+                    TaxDataGrid[1, GlobalConfig.taxds.Tables[0].Rows.Count - 1].Value = taxname;
                 }
                 else
                 {
-                    TaxDataGrid.CurrentCell = TaxDataGrid[1, GlobalConfig.taxds.Tables[0].Rows.Count];
-                    TaxDataGrid[2, GlobalConfig.taxds.Tables[0].Rows.Count].Value = taxname;
+                    TaxDataGrid.CurrentCell = TaxDataGrid[1, GlobalConfig.taxds.Tables[0].Rows.Count - 1];
+                    TaxDataGrid[2, GlobalConfig.taxds.Tables[0].Rows.Count - 1].Value = taxname;
                 }
                 // Column 0 gets the current local time in yyyyMMddHHmmss form, for example
                 // 20240105093012.
-                TaxDataGrid[0, GlobalConfig.taxds.Tables[0].Rows.Count].Value = DateTime.Now.ToString("yyyyMMddHHmmss");
+                TaxDataGrid[0, GlobalConfig.taxds.Tables[0].Rows.Count - 1].Value = DateTime.Now.ToString("yyyyMMddHHmmss");
 
                 // Unknown taxa get every name column filled from a shared suffix. For "Unknown3
                 // sp.", taxgenue is "Unknown3" and taxgenuec is "3". For "未知藻3", taxgenuec is "3"
@@ -224,17 +225,17 @@ namespace main
                         taxgenuec = taxname.Replace("未知藻", "");
                         taxgenue = "Unknown" + taxgenuec;
                     }
-                    TaxDataGrid[GlobalConfig.taxgenusencol, GlobalConfig.taxds.Tables[0].Rows.Count].Value = taxgenue;
-                    TaxDataGrid[GlobalConfig.taxgenuscncol, GlobalConfig.taxds.Tables[0].Rows.Count].Value = "未知藻" + taxgenuec;
-                    TaxDataGrid[GlobalConfig.taxspeciesencol, GlobalConfig.taxds.Tables[0].Rows.Count].Value = taxgenue + " sp.";
-                    TaxDataGrid[GlobalConfig.taxspeciescncol, GlobalConfig.taxds.Tables[0].Rows.Count].Value = "未知藻" + taxgenuec;
-                    TaxDataGrid[GlobalConfig.taxphytacncol, GlobalConfig.taxds.Tables[0].Rows.Count].Value = "未知藻";
-                    TaxDataGrid[GlobalConfig.taxphytaencol, GlobalConfig.taxds.Tables[0].Rows.Count].Value = "Unknown";
-                    TaxDataGrid[GlobalConfig.taxtaxcncol, GlobalConfig.taxds.Tables[0].Rows.Count].Value = "未知藻" + taxgenuec;
-                    TaxDataGrid[GlobalConfig.taxtaxencol, GlobalConfig.taxds.Tables[0].Rows.Count].Value = "Unknown" + taxgenuec + " sp.";
+                    TaxDataGrid[GlobalConfig.taxgenusencol, GlobalConfig.taxds.Tables[0].Rows.Count - 1].Value = taxgenue;
+                    TaxDataGrid[GlobalConfig.taxgenuscncol, GlobalConfig.taxds.Tables[0].Rows.Count - 1].Value = "未知藻" + taxgenuec;
+                    TaxDataGrid[GlobalConfig.taxspeciesencol, GlobalConfig.taxds.Tables[0].Rows.Count - 1].Value = taxgenue + " sp.";
+                    TaxDataGrid[GlobalConfig.taxspeciescncol, GlobalConfig.taxds.Tables[0].Rows.Count - 1].Value = "未知藻" + taxgenuec;
+                    TaxDataGrid[GlobalConfig.taxphytacncol, GlobalConfig.taxds.Tables[0].Rows.Count - 1].Value = "未知藻";
+                    TaxDataGrid[GlobalConfig.taxphytaencol, GlobalConfig.taxds.Tables[0].Rows.Count - 1].Value = "Unknown";
+                    TaxDataGrid[GlobalConfig.taxtaxcncol, GlobalConfig.taxds.Tables[0].Rows.Count - 1].Value = "未知藻" + taxgenuec;
+                    TaxDataGrid[GlobalConfig.taxtaxencol, GlobalConfig.taxds.Tables[0].Rows.Count - 1].Value = "Unknown" + taxgenuec + " sp.";
                     // The cursor ends on the short-description column so the user can type the
                     // description the message box asks for.
-                    TaxDataGrid.CurrentCell = TaxDataGrid[GlobalConfig.taxsimpledesccol, GlobalConfig.taxds.Tables[0].Rows.Count];
+                    TaxDataGrid.CurrentCell = TaxDataGrid[GlobalConfig.taxsimpledesccol, GlobalConfig.taxds.Tables[0].Rows.Count - 1];
                     MessageBox.Show("1. 请输入该未知藻种的详细描述！\n2. 请尽量确认该未知藻种到“门”水平，并更改相应列；\n3. 请用显微镜拍照；\n4. 点击“picpath”列相应数据行，选取对应的照片（按ctrl多选！），将照片文件名填入“picpath”列！");
                 }
 
@@ -246,7 +247,7 @@ namespace main
                 // 模拟键盘输入BACK
                 SendKeys.Send("{BACKSPACE}");
                 //模拟键盘输入A结束
-                GlobalConfig.taxrowschanged.Add(GlobalConfig.taxds.Tables[0].Rows.Count);
+                GlobalConfig.taxrowschanged.Add(GlobalConfig.taxds.Tables[0].Rows.Count - 1);
                 // The new row's index is recorded as changed so the next save includes it.
                 button1.Visible = true;
             }
@@ -566,10 +567,10 @@ namespace main
                             }
                             else if (keyData.ToString() == GlobalConfig.sqstartkey)
                             {
-                                // Ctrl+Left jumps to the first column, and then ccncol - 1 Right
-                                // keys are queued. For example, with ccncol = 10 the cursor lands
-                                // on column 9.
-                                SendKeys.Send("^{LEFT}" + string.Join("", Enumerable.Repeat("{RIGHT}", GlobalConfig.ccncol - 1)));
+                                // Ctrl+Left jumps to the first visible column, and then one Right
+                                // key is queued per visible column before ccncol (hidden columns
+                                // are skipped by Right), so the cursor lands on the first square.
+                                SendKeys.Send("^{LEFT}" + string.Join("", Enumerable.Repeat("{RIGHT}", CcDataGrid.Columns.Cast<DataGridViewColumn>().Count(c => c.Visible && c.Index < GlobalConfig.ccncol))));
                                 return true;
                             }
                             else if (keyData.ToString() == GlobalConfig.sqendkey)

@@ -161,7 +161,8 @@ namespace main
                     CcDataGrid[GlobalConfig.cctotfvvolcol, currowind].Value = CcDataGrid[GlobalConfig.cctotfvvolcol, currowind - 1].Value;
                     CcDataGrid[GlobalConfig.ccrulerlengthcol, currowind].Value = CcDataGrid[GlobalConfig.ccrulerlengthcol, currowind - 1].Value;
                 }
-                taxrecord(CcDataGrid.CurrentCell.Value.ToString());
+                // Run once the edit has ended: Mono's EndEdit gives the focus back to this grid after the handler.
+                BeginInvoke(new Action<string>(taxrecord), CcDataGrid.CurrentCell.Value.ToString());
             }
             else if (curcolind == GlobalConfig.ccfujicol || curcolind == GlobalConfig.ccsubcol || curcolind == GlobalConfig.cctotcol || curcolind == GlobalConfig.ccbiocol || curcolind == GlobalConfig.ccsizecol || curcolind == GlobalConfig.ccvolcol)
             {

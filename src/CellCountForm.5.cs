@@ -350,7 +350,7 @@ namespace main
             // Moves the cursor back after Enter's automatic move down so the next edit goes one
             // cell to the right; the keys are queued, so CurrentCell below may still be the old
             // cell.
-            SendKeys.Send("{UP}");//向上移动  
+            if (e.RowIndex < TaxDataGrid.Rows.Count - 1) SendKeys.Send("{UP}");//向上移动（末行时Enter不下移）
             SendKeys.Send("{RIGHT}");//向右移动  
             // Row indexes are collected so that taxput saves only changed rows; the same row can
             // be added more than once.
@@ -612,7 +612,6 @@ namespace main
             taxbox.AutoCompleteSource = AutoCompleteSource.CustomSource;
             label2.Text = "形态：";
             taxbox.Text = "";
-            smpidbox.Text = "";
             // The table name is not back-quoted here, unlike in the other queries.
             string sso = "SELECT * FROM " + GlobalConfig.taxtb + ";";
             GlobalConfig.taxds = linkDatabase.get(sso, GlobalConfig.cctdb, "pub");
@@ -621,6 +620,7 @@ namespace main
             System.Data.DataTable result1 = GlobalConfig.taxds.Tables.Count > 0 ? GlobalConfig.taxds.Tables[0].DefaultView.ToTable(true, "morphology") : null;
             smpidbox.DataSource = result1;
             smpidbox.DisplayMember = "morphology";
+            smpidbox.Text = "";
             operaterid.Text = "生境：";
             System.Data.DataTable result2 = GlobalConfig.taxds.Tables.Count > 0 ? GlobalConfig.taxds.Tables[0].DefaultView.ToTable(true, "habitat") : null;
             operatoridbox.DataSource = result2;

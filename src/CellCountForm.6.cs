@@ -46,7 +46,6 @@ namespace main
             taxon.Text = "藻种名";
 
             taxbox.Text = "";
-            smpidbox.Text = "";
             taxbox.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.SuggestAppend;
             taxbox.AutoCompleteCustomSource = phytasource;
             taxbox.AutoCompleteSource = AutoCompleteSource.CustomSource;
@@ -58,6 +57,7 @@ namespace main
             DataTable dt = GlobalConfig.taxds.Tables[0].DefaultView.ToTable(true, new string[] { "morphology" });
             smpidbox.DataSource = dt;
             smpidbox.DisplayMember = "morphology";
+            smpidbox.Text = "";
 
             operaterid.Text = "操作员";
 

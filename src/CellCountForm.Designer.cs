@@ -963,6 +963,7 @@ namespace main
             // 
             // CcDataGrid
             // 
+            this.CcDataGrid.AllowUserToAddRows = false;
             this.CcDataGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.CcDataGrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this.CcDataGrid.Location = new System.Drawing.Point(0, 0);
@@ -995,6 +996,7 @@ namespace main
             // 
             // TaxDataGrid
             // 
+            this.TaxDataGrid.AllowUserToAddRows = false;
             this.TaxDataGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.TaxDataGrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this.TaxDataGrid.Location = new System.Drawing.Point(0, 0);

@@ -503,6 +503,7 @@ namespace main {
             this.sqno.Size = new System.Drawing.Size(141, 21);
             this.sqno.TabIndex = 10;
             this.sqno.Text = "10";
+            this.sqno.Leave += new System.EventHandler(this.sqno_Leave);
             // 
             // label10
             // 

@@ -8,13 +8,14 @@ namespace main.Tests
 {
     public class CountingTests
     {
-        /// <summary>Types value into the counting grid's cell as a user would: enter the cell, edit, end the edit.</summary>
+        /// <summary>Types value into the counting grid's cell as a user would: enter the cell, edit, end the edit, go on.</summary>
         internal static void Type(CellCountForm f, int col, int row, object value)
         {
             DataGridView cc = Harness.Get<DataGridView>(f, "CcDataGrid");
             cc.CurrentCell = cc[col, row];
             cc[col, row].Value = value;
             Harness.Call(f, "ccdgv_CellEndEdit", cc, new DataGridViewCellEventArgs(col, row));
+            Application.DoEvents(); // what the edit hands on to the message loop (a new taxon's entry)
         }
 
         [Fact]

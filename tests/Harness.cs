@@ -136,7 +136,9 @@ namespace main.Tests
         public static CellCountForm Login(string user, string password)
         {
             Init();
-            // As in a new start of the program: no changes are pending from an earlier main window.
+            // As in a new start of the program: no changes are pending from an earlier main window,
+            // whose timer saves no more.
+            if (CellCountForm.Instance != null) Get<Timer>(CellCountForm.Instance, "datasave").Stop();
             GlobalConfig.ccrowschanged.Clear();
             GlobalConfig.taxrowschanged.Clear();
             GlobalConfig.sampleidchanged.Clear();
