@@ -50,6 +50,13 @@ namespace main.Tests
             }
             GlobalConfig.loadsetup();
             new login().dbsetup();
+            // cctdbinit is the program's own, shared with its use on this machine: a machine uid that
+            // the tests' backups add goes again when they end.
+            string mnum = HardwareInfo.GetMNum();
+            if (Sql("SELECT uid FROM uid WHERE mnum = '" + mnum + "';", "cctdbinit").Rows.Count == 0)
+            {
+                AppDomain.CurrentDomain.DomainUnload += (o, e) => Sql("DELETE FROM uid WHERE mnum = '" + mnum + "';", "cctdbinit");
+            }
         }
 
         /// <summary>Runs SQL as the program's MySQL user in dbname (default the test's cctdbpub; "" for none).</summary>
