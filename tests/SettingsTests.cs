@@ -37,6 +37,7 @@ namespace main.Tests
             finally
             {
                 try { GlobalConfig.mp.Kill(); } catch (Exception) { }
+                foreach (string left in Directory.GetFiles(Path.Combine(Harness.Root, "ccd"))) File.Delete(left); // dropped before the helper watched
                 Properties.Settings.Default.ccdautoname = saved;
                 GlobalConfig.ccdautoname = before;
             }
