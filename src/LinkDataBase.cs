@@ -92,6 +92,7 @@ namespace main
                 }
                 catch (Exception ex)
                 {
+                    conn.Close();
                     if (!Directory.Exists(GlobalConfig.rootpath + "\\backup\\"))
                     {
                         Directory.CreateDirectory(GlobalConfig.rootpath + "\\backup\\");
@@ -121,6 +122,7 @@ namespace main
                 }
                 catch (Exception ex)
                 {
+                    conn.Close();
                     MessageBox.Show("数据库连接失败，请检查网络连接，稍后再试！");
                     if (!Directory.Exists(GlobalConfig.rootpath + "\\backup\\"))
                     {
@@ -149,7 +151,7 @@ namespace main
                     topstr = GlobalConfig.idstr + "-" + bakstr;
                     break;
             }
-            string str = "CREATE DATABASE IF NOT EXISTS "  + dbname+ topstr + " CHARACTER SET 'utf8' COLLATE 'utf8_general_ci'; ";
+            string str = "CREATE DATABASE IF NOT EXISTS `"  + dbname+ topstr + "` CHARACTER SET 'utf8' COLLATE 'utf8_general_ci'; ";
             excute(str,"",dblocation);
             str = "CREATE TABLE IF NOT EXISTS " + tbname + "(";
             for (int i = 0; i < head.Length; i++)
@@ -158,7 +160,7 @@ namespace main
             }
 
             str = str + "PRIMARY KEY(" + head[pkeyind] + ")) ENGINE=InnoDB DEFAULT CHARSET=utf8;";
-            excute(str, dbname, dblocation);
+            excute(str, dblocation == "pubbak" ? dbname + topstr : dbname, dblocation);
         }
         
         public DataSet get(string sqlstr, string dbname = "", string dblocation = "pub")
@@ -178,6 +180,7 @@ namespace main
             }
             catch (Exception ex)
             {
+                conn.Close();
                 return ds;
             }
         }
@@ -196,6 +199,7 @@ namespace main
             }
             catch (Exception ex)
             {
+                conn.Close();
                 return -1;
             }
 
@@ -223,6 +227,7 @@ namespace main
             }
             catch (Exception ex)
             {
+                conn.Close();
                 return null;
             }
         }
@@ -248,6 +253,7 @@ namespace main
             }
             catch (Exception ex)
             {
+                conn.Close();
                 return null;
             }
         }
@@ -275,6 +281,7 @@ namespace main
                         }
                         catch (Exception ex)
                         {
+                            MessageBox.Show("数据库备份失败：" + ex.Message);
                         }
                     }
                 }
@@ -298,6 +305,7 @@ namespace main
                         }
                         catch (Exception ex)
                         {
+                            MessageBox.Show("数据库恢复失败：" + ex.Message);
                         }
                     }
                 }
@@ -306,7 +314,7 @@ namespace main
 
         public string getgsetupvalue(string localsetting)
         {
-            if (localsetting.Substring(0,3)=="ucc")
+            if (localsetting.StartsWith("ucc"))
             {
                 Match msall = Regex.Match(localsetting, @"^ucc.*?：：(.*?)；；");
                 return msall.Groups[1].Value;

@@ -30,5 +30,15 @@ namespace main.Tests
             Assert.StartsWith(Harness.Db + uid + "_", f.bakdbname);
             Assert.Single(Harness.Sql("SELECT uid FROM uid WHERE mnum = '" + HardwareInfo.GetMNum() + "';", "cctdbinit").Rows);
         }
+
+        [Fact]
+        public void AnExportOrImportThatFailsIsReported()
+        {
+            Harness.Init();
+            LinkDataBase ldb = new LinkDataBase();
+            string conn = ldb.connstr(GlobalConfig.cctdb, "pub"), missing = Path.Combine(Harness.Root, "nofolder", "x.sql");
+            Assert.StartsWith("数据库备份失败", Harness.Run(() => ldb.backup(conn, missing)).Single());
+            Assert.StartsWith("数据库恢复失败", Harness.Run(() => ldb.restore(conn, missing)).Single());
+        }
     }
 }
