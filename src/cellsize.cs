@@ -49,7 +49,13 @@ namespace main
                     subsqlstr = GlobalConfig.curtimeid + ", '" + MySqlHelper.EscapeString(Convert.ToString(ldb.scalar(sqlstr, GlobalConfig.cctdb, "pub"))) + "', '" + curtax + "', '";
                 }
                 
-                cellsizelbl.Text = Convert.ToString(Math.Round((Convert.ToDouble(totalbox.Text) / Convert.ToDouble(cellnumbox.Text)), 4));
+                double total, cellnum;
+                if (!double.TryParse(totalbox.Text, out total) || !double.TryParse(cellnumbox.Text, out cellnum) || cellnum == 0)
+                {
+                    MessageBox.Show("请输入数值，细胞数不能为0！");
+                    return;
+                }
+                cellsizelbl.Text = Convert.ToString(Math.Round(total / cellnum, 4));
                 
                 string str = "";
                 // The values follow the column order of sizehead: key, time id, Latin name,
@@ -167,6 +173,8 @@ namespace main
             else
             {
                 dgv.Visible = true;
+                // Mono fails when columns are bound in AllCells mode, so it is set after binding.
+                dgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
                 dgv.DataSource = celldt;
                 dgv.Columns[0].Visible = false;
                 disablesort(dgv);
@@ -175,6 +183,7 @@ namespace main
                 dgv.Columns[3].HeaderCell.Value = "藻种中文名";
                 dgv.Columns[4].HeaderCell.Value = "计数类型";
                 dgv.Columns[5].HeaderCell.Value = "细胞表观大小";
+                dgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
                 datareview.Text = "完成删除";
             }
         }
@@ -193,10 +202,11 @@ namespace main
                     {
                         deleterows(dgv, GlobalConfig.cctdb, GlobalConfig.sizetb, GlobalConfig.sizehead, GlobalConfig.sizepkeyind);
 
-                        // Reloads the table and current mean after deleting so the labels match
+                        // Reloads the table and both means after deleting so the labels match
                         // the database.
                         getcurtaxsize();
                         cursmpcellsize();
+                        hissmpcellsize();
                     }
                 }
             }
@@ -294,6 +304,8 @@ namespace main
             if (allcellsize.Text == "浏览所有当前藻种数据")
             {
                 dgv.Visible = true;
+                // Mono fails when columns are bound in AllCells mode, so it is set after binding.
+                dgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
                 dgv.DataSource = celldt;
                 dgv.Columns[0].Visible = false;
                 disablesort(dgv);
@@ -302,6 +314,7 @@ namespace main
                 dgv.Columns[3].HeaderCell.Value = "藻种中文名";
                 dgv.Columns[4].HeaderCell.Value = "计数类型";
                 dgv.Columns[5].HeaderCell.Value = "细胞表观大小";
+                dgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
                 allcellsize.Text = "隐藏藻种数据";
             }
             else
@@ -328,6 +341,7 @@ namespace main
 
                     getcurtaxsize();
                     cursmpcellsize();
+                    hissmpcellsize();
                 }
             }
         }

@@ -77,11 +77,22 @@ namespace main {
                 label26.Visible = false;
                 ccdautonamepre.Visible = false;
                 ccdautofolder.Visible = false;  //初始隐藏该功能
+                // Hidden, they still hold the settings that the closing handler saves.
+                ccdautonamepre.Text = GlobalConfig.ccdpicfnpre;
+                ccdautofolder.Text = GlobalConfig.ccdpicpath0;
             }
         }
 
         private void gsetup_FormClosing(object sender, FormClosingEventArgs e) {
-            gsetuptogbc();
+            try {
+                gsetuptogbc();
+            }
+            catch (Exception) {
+                // A number that does not convert keeps the form open, so that it can be corrected.
+                MessageBox.Show("设置数值错误，请检查后重新关闭！");
+                e.Cancel = true;
+                return;
+            }
             Properties.Settings.Default.rootpath = ldb.setgsetupvalue(Properties.Settings.Default.rootpath, GlobalConfig.rootpath);
             Properties.Settings.Default.identfolder = ldb.setgsetupvalue(Properties.Settings.Default.identfolder, GlobalConfig.identfolder);
             Properties.Settings.Default.unidentfolder = ldb.setgsetupvalue(Properties.Settings.Default.unidentfolder, GlobalConfig.unidentfolder);
@@ -196,7 +207,7 @@ namespace main {
             GlobalConfig.cachedbhost = cachedbhost.Text;
             GlobalConfig.cachedbport = cachedbport.Text;
             GlobalConfig.cachedbuid = cachedbuid.Text;
-            GlobalConfig.cachedbpass = cachedbpass.Text;
+            GlobalConfig.cachedbpass = EncryptDESString.EncryptDES(cachedbpass.Text, GlobalConfig.encryptkey);
             GlobalConfig.cachedbname = cachedbname.Text;
             GlobalConfig.ccnday = Convert.ToInt16(ccnday.Text);
             GlobalConfig.blknline = Convert.ToInt16(blknline.Text);
@@ -245,8 +256,8 @@ namespace main {
 
         }
         private void sqno_Leave(object sender, EventArgs e) {
-            double a = Convert.ToDouble(sqno.Text);
-            if (a > 100 || a < 1 || Convert.ToInt16(a) != a) {
+            double a;
+            if (!double.TryParse(sqno.Text, out a) || a > 100 || a < 1 || Convert.ToInt16(a) != a) {
                 MessageBox.Show("默认计数格子设置错误，请输入1-100之间的整数！");
                 // Focus goes back to the box so that the user corrects the value before moving on.
                 sqno.Focus();
@@ -327,7 +338,7 @@ namespace main {
             + "', '" + esc(datasaveinterval.Text) + "', '" + esc(ccdautoname.Text)
             + "');";
             try {
-                ldb.excute(query, GlobalConfig.cctdb, "pub");
+                if (!ldb.excute(query, GlobalConfig.cctdb, "pub")) throw new Exception();
             }
             catch (Exception) {
                 // The connection dialog opens only when the test connection on "pub" also fails.
@@ -336,6 +347,7 @@ namespace main {
                     dbinit dbinit = new dbinit();
                     dbinit.ShowDialog();
                 }
+                else MessageBox.Show("全局设置上传失败！");
             }
         }
 

@@ -44,6 +44,42 @@ namespace main.Tests
         }
 
         [Fact]
+        public void GlobalSettingsRefuseNumbersThatDoNotConvertAndKeepThePassword()
+        {
+            CellCountForm f = Harness.Login("root", "root");
+            Assert.Equal("", new LinkDataBase().getgsetupvalue(""));
+            string password = null, fvno = null, camera = GlobalConfig.ccdpicpath0;
+            Harness.Run(() => Harness.Get<ToolStripMenuItem>(f, "全局设置ToolStripMenuItem").PerformClick(), g =>
+            {
+                password = Harness.Get<TextBox>(g, "cachedbpass").Text;
+                TextBox sqno = Harness.Get<TextBox>(g, "sqno"), fv = Harness.Get<TextBox>(g, "fvno");
+                string was = sqno.Text;
+                sqno.Text = "x";
+                Assert.StartsWith("默认计数格子设置错误", Harness.Run(() => Harness.Call(g, "sqno_Leave", sqno, EventArgs.Empty)).Single());
+                sqno.Text = was;
+                // A folder name longer than the table's column, while the connection is fine.
+                TextBox folder = Harness.Get<TextBox>(g, "identfolder");
+                string name = folder.Text;
+                folder.Text = new string('a', 300);
+                Assert.Equal("全局设置上传失败！", Harness.Run(() => Harness.Click(g, "gsetuptomysql_Click")).Single());
+                folder.Text = name;
+                fvno = fv.Text;
+                fv.Text = "x";
+                Assert.StartsWith("设置数值错误", Harness.Run(() => g.Close()).Single());
+                Assert.True(g.Visible);
+                fv.Text = fvno;
+                g.Close();
+            });
+            Assert.Equal(fvno, GlobalConfig.fvno.ToString());
+            Assert.Equal(camera, GlobalConfig.ccdpicpath0); // kept while auto-renaming is off
+            Harness.Run(() => Harness.Get<ToolStripMenuItem>(f, "全局设置ToolStripMenuItem").PerformClick(), g =>
+            {
+                Assert.Equal(password, Harness.Get<TextBox>(g, "cachedbpass").Text);
+                g.Close();
+            });
+        }
+
+        [Fact]
         public void CellSizeIsTotalOverCellNumberAndItsMeanGoesBackIntoTheRow()
         {
             Harness.Init();
@@ -83,6 +119,24 @@ namespace main.Tests
             int second = newrow();
             Harness.Run(() => menu.PerformClick(), d => d.Close());
             Assert.Equal(-2.5, cc[GlobalConfig.ccsizecol, second].Value);
+
+            // A cell number of 0 is refused; deleting the earlier sample's measurement takes its mean away.
+            GlobalConfig.cellsizeenabled = false;
+            cc.CurrentCell = cc[GlobalConfig.ccsizecol, second];
+            Harness.Run(() => menu.PerformClick(), d =>
+            {
+                Harness.Get<TextBox>(d, "totalbox").Text = "10";
+                Harness.Get<TextBox>(d, "cellnumbox").Text = "0";
+                Assert.Single(Harness.Run(() => Harness.Click(d, "calc_Click")));
+                Harness.Click(d, "allcellsize_Click");
+                DataGridView g = Harness.Get<DataGridView>(d, "dgv");
+                g.Rows[0].Selected = true;
+                g.Focus();
+                Harness.Click(d, "sizedelrow_Click");
+                Assert.Equal("", Harness.Get<Label>(d, "hismeancellsizelbl").Text);
+                d.Close();
+            });
+            Assert.Equal(DBNull.Value, cc[GlobalConfig.ccsizecol, second].Value);
             GlobalConfig.cellsizeenabled = false;
         }
     }
