@@ -41,14 +41,14 @@ namespace main
                     //数据库更新
                     bool flag2 = false;
                     // kk counts attempts. The first attempt runs at once, and every later one
-                    // waits 5 s first and shows kk-1 as the retry number. The loop has no upper
-                    // bound and only stops when the call returns true.
+                    // waits 5 s first and shows kk-1 as the retry number. After three failed
+                    // attempts nothing is deleted, and the pending changes stay for a later save.
                     int kk = 0;
                     statuslbl.Text = "保存数据...";
                     // The retry loop blocks the UI thread, so Refresh is needed for the status
                     // text to repaint before the wait.
                     Refresh();
-                    while (!flag2)
+                    while (!flag2 && kk < 3)
                     {
                         kk++;
                         if (kk > 1)
@@ -61,6 +61,7 @@ namespace main
                         // already written on an earlier attempt.
                         flag2 = ccput(GlobalConfig.ccrowschanged, true);
                     }
+                    if (!flag2) { statuslbl.Text = "数据库保存失败，未删除数据！"; return; }
                     // This drops the trailing ", " left by the last value. It is only reached when
                     // isse is true, so at least one value exists. For example, "... IN ('a', 'b',
                     // " becomes "... IN ('a', 'b');".
@@ -69,7 +70,7 @@ namespace main
                     kk = 0;
                     statuslbl.Text = "保存数据...";
                     Refresh();
-                    while (!flag2)
+                    while (!flag2 && kk < 3)
                     {
                         kk++;
                         if (kk > 1)
@@ -80,6 +81,7 @@ namespace main
                         }
                         flag2 = linkDatabase.excute(strExe, dbname, "pub");
                     }
+                    if (!flag2) { statuslbl.Text = "数据库删除失败，请稍后再试！"; return; }
                     // The change list is cleared only after both the save and the delete have
                     // succeeded, and then ccget reloads the grid from the database.
                     GlobalConfig.ccrowschanged = new List<int>();
@@ -93,7 +95,7 @@ namespace main
                     int kk = 0;
                     statuslbl.Text = "保存数据...";
                     Refresh();
-                    while (!flag2)
+                    while (!flag2 && kk < 3)
                     {
                         kk++;
                         if (kk > 1)
@@ -106,12 +108,13 @@ namespace main
                         // first, then delete, then clear the list and reload.
                         flag2 = taxput(GlobalConfig.taxrowschanged, true);
                     }
+                    if (!flag2) { statuslbl.Text = "数据库保存失败，未删除数据！"; return; }
                     strExe = strExe.Substring(0, strExe.Length - 2) + ");";
                     flag2 = false;
                     kk = 0;
                     statuslbl.Text = "保存数据...";
                     Refresh();
-                    while (!flag2)
+                    while (!flag2 && kk < 3)
                     {
                         kk++;
                         if (kk > 1)
@@ -122,6 +125,7 @@ namespace main
                         }
                         flag2 = linkDatabase.excute(strExe, dbname, "pub");
                     }
+                    if (!flag2) { statuslbl.Text = "数据库删除失败，请稍后再试！"; return; }
                     statuslbl.Text = "数据库保存成功！";
                     //更新缓存
                     GlobalConfig.taxrowschanged = new List<int>();

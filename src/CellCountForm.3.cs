@@ -141,9 +141,9 @@ namespace main
                 CcDataGrid[GlobalConfig.ccusercol, currowind].Value = GlobalConfig.curuser;
                 // Fetches the past average cell volume as soon as the taxon is known.
                 hisvol(e.RowIndex);
-                // A taxon row without a sample copies the sample fields from the row above. This
-                // assumes the row is not the first one.
-                if (Convert.ToString(CcDataGrid[GlobalConfig.ccsmpcol, currowind].Value) == "")
+                // A taxon row without a sample copies the sample fields from the row above; the
+                // first row has none above it.
+                if (Convert.ToString(CcDataGrid[GlobalConfig.ccsmpcol, currowind].Value) == "" && currowind > 0)
                 {
                     CcDataGrid[GlobalConfig.ccsmpcol, currowind].Value = CcDataGrid[GlobalConfig.ccsmpcol, currowind - 1].Value;
                     CcDataGrid[GlobalConfig.ccpidcol, currowind].Value = CcDataGrid[GlobalConfig.ccpidcol, currowind - 1].Value;
@@ -190,7 +190,7 @@ namespace main
                         // count starts from the distance between cursqind and the objective column
                         // and drops by one for each listed column that is hidden, since SendKeys
                         // skips hidden columns.
-                        for (int i = cursqind - GlobalConfig.ccwujingcol + (CcDataGrid.Columns[GlobalConfig.cctimecol].Visible ? 0 : -1) + (CcDataGrid.Columns[GlobalConfig.cctimecol].Visible ? 0 : -1) + (CcDataGrid.Columns[GlobalConfig.cctotsqnocol].Visible ? 0 : -1) + (CcDataGrid.Columns[GlobalConfig.cctotsqvolcol].Visible ? 0 : -1) + (CcDataGrid.Columns[GlobalConfig.cctotfvnocol].Visible ? 0 : -1) + (CcDataGrid.Columns[GlobalConfig.cctotfvvolcol].Visible ? 0 : -1) + (CcDataGrid.Columns[GlobalConfig.ccrulerlengthcol].Visible ? 0 : -1); i > 0; --i) { SendKeys.Send("{RIGHT}"); }
+                        for (int i = cursqind - GlobalConfig.ccwujingcol + (CcDataGrid.Columns[GlobalConfig.cctimecol].Visible ? 0 : -1) + (CcDataGrid.Columns[GlobalConfig.ccusercol].Visible ? 0 : -1) + (CcDataGrid.Columns[GlobalConfig.cctotsqnocol].Visible ? 0 : -1) + (CcDataGrid.Columns[GlobalConfig.cctotsqvolcol].Visible ? 0 : -1) + (CcDataGrid.Columns[GlobalConfig.cctotfvnocol].Visible ? 0 : -1) + (CcDataGrid.Columns[GlobalConfig.cctotfvvolcol].Visible ? 0 : -1) + (CcDataGrid.Columns[GlobalConfig.ccrulerlengthcol].Visible ? 0 : -1); i > 0; --i) { SendKeys.Send("{RIGHT}"); }
                     }
                 }
                 catch (Exception) { MessageBox.Show("格式错误!"); }
@@ -467,7 +467,7 @@ namespace main
 
             }
             // Records the row so that calcrowschangedtotal can recompute it later.
-            GlobalConfig.ccrowschanged.Add(CcDataGrid.CurrentCell.RowIndex);
+            GlobalConfig.ccrowschanged.Add(currowind);
         }
         /// <summary>
         /// Writes the negated average of the past cell volumes for the row's taxon into the volume

@@ -42,7 +42,7 @@ namespace main
                     // returns -1. A zero sqnocount or a zero divisor column yields Infinity or NaN
                     // instead, since this is double arithmetic and raises no exception.
                     return Convert.ToDouble(CcDataGrid[GlobalConfig.ccsubcol, rowind].Value) / sqnocount * (Convert.ToDouble(CcDataGrid[GlobalConfig.cctotfvnocol, rowind].Value)
-                        * Math.Pow(Convert.ToInt16(CcDataGrid[GlobalConfig.ccwujingcol, rowind].Value) / 10, 2)) / Convert.ToDouble(CcDataGrid[GlobalConfig.cctotfvvolcol, rowind].Value) * 1000 /
+                        * Math.Pow(Convert.ToInt16(CcDataGrid[GlobalConfig.ccwujingcol, rowind].Value) / 10.0, 2)) / Convert.ToDouble(CcDataGrid[GlobalConfig.cctotfvvolcol, rowind].Value) * 1000 /
                         Convert.ToDouble(CcDataGrid[GlobalConfig.ccfujicol, rowind].Value);
                 }
                 else
@@ -90,7 +90,7 @@ namespace main
                     else if (Convert.ToInt16(CcDataGrid[GlobalConfig.ccidentcol, rowind].Value) == 2)
                     {//浮游生物计数框
                         return Math.Round((Convert.ToDouble(CcDataGrid[GlobalConfig.ccsubcol, rowind].Value) / sqnocount * (Convert.ToDouble(CcDataGrid[GlobalConfig.cctotfvnocol, rowind].Value)
-                            * Math.Pow(Convert.ToInt16(CcDataGrid[GlobalConfig.ccwujingcol, rowind].Value) / 10, 2)) / Convert.ToDouble(CcDataGrid[GlobalConfig.cctotfvvolcol, rowind].Value) * 1000 /
+                            * Math.Pow(Convert.ToInt16(CcDataGrid[GlobalConfig.ccwujingcol, rowind].Value) / 10.0, 2)) / Convert.ToDouble(CcDataGrid[GlobalConfig.cctotfvvolcol, rowind].Value) * 1000 /
                             Convert.ToDouble(CcDataGrid[GlobalConfig.ccfujicol, rowind].Value) *
                             Convert.ToDouble(CcDataGrid[GlobalConfig.ccrulerlengthcol, rowind].Value) *
                             (10 / Convert.ToDouble(CcDataGrid[GlobalConfig.ccwujingcol, rowind].Value)) / Math.Abs(Convert.ToDouble(CcDataGrid[GlobalConfig.ccsizecol, rowind].Value))), 4);
@@ -134,7 +134,7 @@ namespace main
                     else if (Convert.ToInt16(CcDataGrid[GlobalConfig.ccidentcol, rowind].Value) == 2)
                     {//浮游生物计数框
                         return Math.Round((Convert.ToDouble(CcDataGrid[GlobalConfig.ccsubcol, rowind].Value) / sqnocount * (Convert.ToDouble(CcDataGrid[GlobalConfig.cctotfvnocol, rowind].Value)
-                            * Math.Pow(Convert.ToInt16(CcDataGrid[GlobalConfig.ccwujingcol, rowind].Value) / 10, 2)) / Convert.ToDouble(CcDataGrid[GlobalConfig.cctotfvvolcol, rowind].Value) * 1000 /
+                            * Math.Pow(Convert.ToInt16(CcDataGrid[GlobalConfig.ccwujingcol, rowind].Value) / 10.0, 2)) / Convert.ToDouble(CcDataGrid[GlobalConfig.cctotfvvolcol, rowind].Value) * 1000 /
                             Convert.ToDouble(CcDataGrid[GlobalConfig.ccfujicol, rowind].Value) *
                             Math.Pow(Convert.ToDouble(CcDataGrid[GlobalConfig.ccrulerlengthcol, rowind].Value) * 10 / Convert.ToDouble(CcDataGrid[GlobalConfig.ccwujingcol, rowind].Value), 2) /
                             Math.Abs(Convert.ToDouble(CcDataGrid[GlobalConfig.ccsizecol, rowind].Value))), 4);

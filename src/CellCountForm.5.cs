@@ -32,7 +32,7 @@ namespace main
                 {
                     if (GlobalConfig.loadpicenabled)
                     {
-                        var myFiles = Directory.EnumerateFiles(GlobalConfig.ccdpicpath, GlobalConfig.ccdfnpre + "*." + GlobalConfig.ccdfnformat.ToLower()).ToList();
+                        var myFiles = (Directory.Exists(GlobalConfig.ccdpicpath) ? Directory.EnumerateFiles(GlobalConfig.ccdpicpath, GlobalConfig.ccdfnpre + "*." + GlobalConfig.ccdfnformat.ToLower()) : Enumerable.Empty<string>()).ToList();
                         var myregex = new System.Text.RegularExpressions.Regex(GlobalConfig.ccdfnpre + @"\d{14}." + GlobalConfig.ccdfnformat.ToLower(), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                         var matches = myFiles.Where(f => myregex.IsMatch(f)).ToList();
                         if (matches.Count == 0)
@@ -134,12 +134,10 @@ namespace main
                                                     else stst = stst + "('" + GlobalConfig.ccdfnpre + timenumber.ToString() + "." + GlobalConfig.ccdfnformat.ToLower() + "', ''), ";
                                                 }
                                             }
+                                            // Drops the trailing ", " left by the last VALUES tuple.
+                                            stst = stst.Substring(0, stst.Length - 2) + ";";
+                                            linkDatabase.excute(stst, GlobalConfig.cctdb, "pub");
                                         }
-                                        // Drops the trailing ", " left by the last VALUES tuple.
-                                        // If the record query gave no table, stst is still the
-                                        // bare INSERT header and this trim cuts it.
-                                        stst = stst.Substring(0, stst.Length - 2) + ";";
-                                        linkDatabase.excute(stst, GlobalConfig.cctdb, "pub");
                                     }
                                     //删除无用数据
                                     if (sobsolete.Count > 100)
@@ -171,10 +169,9 @@ namespace main
                                         if (dt.Rows.Count > 0)
                                         {
                                             // The result is filtered in memory with
-                                            // DataTable.Select; the sample value goes into the
-                                            // filter expression unescaped, so a quote in a sample
-                                            // id changes the filter.
-                                            DataRow[] foundrow = dt.Select(GlobalConfig.pichead[GlobalConfig.picsmpcol] + " = '" + Convert.ToString(CcDataGrid[GlobalConfig.ccsmpcol, 0].Value) + "'");
+                                            // DataTable.Select; quotes in the sample value are
+                                            // doubled for the filter expression.
+                                            DataRow[] foundrow = dt.Select(GlobalConfig.pichead[GlobalConfig.picsmpcol] + " = '" + Convert.ToString(CcDataGrid[GlobalConfig.ccsmpcol, 0].Value).Replace("'", "''") + "'");
                                             if (foundrow.Count() > 0)
                                             {
                                                 recordexists = true;
@@ -182,9 +179,7 @@ namespace main
                                             }
                                             if (csei > 0)
                                             {
-                                                // The loop stops before csei, so the row at index
-                                                // csei is not marked here.
-                                                for (int i = 1; i < csei; i++)
+                                                for (int i = 1; i <= csei; i++)
                                                 {
                                                     // "==" on the boxed cell values compares references,
                                                     // not contents, so matching samples can fall through
@@ -199,7 +194,7 @@ namespace main
                                                     else
                                                     {
                                                         recordexists = false;
-                                                        foundrow = dt.Select(GlobalConfig.pichead[GlobalConfig.picsmpcol] + " = '" + Convert.ToString(CcDataGrid[GlobalConfig.ccsmpcol, i].Value) + "'");
+                                                        foundrow = dt.Select(GlobalConfig.pichead[GlobalConfig.picsmpcol] + " = '" + Convert.ToString(CcDataGrid[GlobalConfig.ccsmpcol, i].Value).Replace("'", "''") + "'");
                                                         if (foundrow.Count() > 0)
                                                         {
                                                             recordexists = true;
@@ -283,7 +278,7 @@ namespace main
                 // sample's last row.
                 while (lastswind <= lastrowind(CcDataGrid, GlobalConfig.ccsmpcol) && Convert.ToString(CcDataGrid[GlobalConfig.ccsmpcol, lastswind].Value) == Convert.ToString(CcDataGrid[GlobalConfig.ccsmpcol, currowind].Value)) { lastswind = lastswind + 1; }
                 DateTime lastst = DateTime.ParseExact(Convert.ToString(CcDataGrid[GlobalConfig.ccidcol, lastswind - 1].Value), "yyyyMMddHHmmss", CultureInfo.InvariantCulture); //样品最后扫描时间
-                DateTime agst = DateTime.ParseExact(Convert.ToString(CcDataGrid[GlobalConfig.ccidcol, lastrowind(CcDataGrid, GlobalConfig.ccsmpcol) - 1].Value), "yyyyMMddHHmmss", CultureInfo.InvariantCulture); //最后扫描时间
+                DateTime agst = DateTime.ParseExact(Convert.ToString(CcDataGrid[GlobalConfig.ccidcol, lastrowind(CcDataGrid, GlobalConfig.ccsmpcol)].Value), "yyyyMMddHHmmss", CultureInfo.InvariantCulture); //最后扫描时间
                 // Both end candidates are moved one hour later, matching the one-hour window used
                 // when photos are linked to records.
                 lastst = lastst.AddHours(1);
@@ -368,6 +363,7 @@ namespace main
             Rectangle headerBounds = new Rectangle(e.RowBounds.Left, e.RowBounds.Top, dgv.RowHeadersWidth, e.RowBounds.Height);
             // Draws the 1-based row number in the row header.
             e.Graphics.DrawString(rowIdx, this.Font, SystemBrushes.ControlText, headerBounds, centerFormat);
+            centerFormat.Dispose();
         }
 
         private void ccdgv_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
@@ -381,6 +377,7 @@ namespace main
             };
             Rectangle headerBounds = new Rectangle(e.RowBounds.Left, e.RowBounds.Top, dgv.RowHeadersWidth, e.RowBounds.Height);
             e.Graphics.DrawString(rowIdx, this.Font, SystemBrushes.ControlText, headerBounds, centerFormat);
+            centerFormat.Dispose();
         }
 
         private void taxdgv_DataError(object sender, DataGridViewDataErrorEventArgs e)

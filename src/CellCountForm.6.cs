@@ -234,13 +234,13 @@ namespace main
                 {
                     // An empty volume is flagged whenever a type is set. An empty size is flagged
                     // only when the type is not "cell".
-                    if (CcDataGrid[GlobalConfig.cctypecol, e.RowIndex].Value.ToString() != "")
+                    if (System.Convert.ToString(CcDataGrid[GlobalConfig.cctypecol, e.RowIndex].Value) != "")
                     {
                         if (e.ColumnIndex == GlobalConfig.ccvolcol)
                         {
                             CcDataGrid[e.ColumnIndex, e.RowIndex].Style.BackColor = System.Drawing.Color.OrangeRed;
                         }
-                        else if (CcDataGrid[GlobalConfig.cctypecol, e.RowIndex].Value.ToString() != "cell")
+                        else if (System.Convert.ToString(CcDataGrid[GlobalConfig.cctypecol, e.RowIndex].Value) != "cell")
                         {
                             CcDataGrid[e.ColumnIndex, e.RowIndex].Style.BackColor = System.Drawing.Color.OrangeRed;
                         }
@@ -328,8 +328,15 @@ namespace main
             {
                 // When the system hosts file cannot be written, the file is saved under the app
                 // folder so the user can copy it by hand.
-                wc.DownloadFile(GlobalConfig.gghost, GlobalConfig.rootpath + "/hosts");
-                MessageBox.Show("请将“" + GlobalConfig.rootpath + "/hosts”文件复制到“C:\\Windows\\System32\\drivers\\etc\\”下！");
+                try
+                {
+                    wc.DownloadFile(GlobalConfig.gghost, GlobalConfig.rootpath + "/hosts");
+                    MessageBox.Show("请将“" + GlobalConfig.rootpath + "/hosts”文件复制到“C:\\Windows\\System32\\drivers\\etc\\”下！");
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("google图片搜索设置失败，请检查网络连接！");
+                }
             }
         }
 
@@ -500,9 +507,7 @@ namespace main
             // 生成 PDF 文件
             var buffer = main.Properties.Resources .help ;
             var stream = new MemoryStream(buffer); // 创建流
-            // OpenOrCreate does not truncate. A shorter resource would leave old bytes at the end
-            // of an existing help.pdf.
-            var fs = new FileStream("help.pdf", FileMode.OpenOrCreate); // 创建输出文件
+            var fs = new FileStream("help.pdf", FileMode.Create); // 创建输出文件
             stream.WriteTo(fs);
             fs.Close();
             stream.Close();
@@ -519,9 +524,7 @@ namespace main
         private void 启用ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             enablecolhighlight = true;
-            // The column is highlighted only when it is past ccncol, unlike CellEnter, which also
-            // includes ccncol.
-            if (CcDataGrid.CurrentCell.ColumnIndex > GlobalConfig.ccncol)
+            if (CcDataGrid.CurrentCell.ColumnIndex >= GlobalConfig.ccncol)
             {
                 CcDataGrid.Columns[CcDataGrid.CurrentCell.ColumnIndex].DefaultCellStyle.BackColor = System.Drawing.Color.LightBlue;
             } 

@@ -168,8 +168,9 @@ namespace main
                     bakconn.Close();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("数据库备份失败：" + ex.Message);
             }
         }
 
@@ -562,7 +563,7 @@ namespace main
                     for (int i = 0; i < smpin.Count; i++)
                     {
                         // id range, row id range
-                        DataRow[] drf = newsmpdt0.Select(GlobalConfig.cchead[GlobalConfig.ccsmpcol] + " = '" + smpin[i] + "'");
+                        DataRow[] drf = newsmpdt0.Select(GlobalConfig.cchead[GlobalConfig.ccsmpcol] + " = '" + smpin[i].Replace("'", "''") + "'");
                         double timestart = Convert.ToDouble(drf[0][GlobalConfig.cchead[GlobalConfig.ccidcol]].ToString());
 
                         DataRow[] drl = newsmpdt0.Select(GlobalConfig.cchead[GlobalConfig.ccidcol] + ">" + drf.Last()[GlobalConfig.cchead[GlobalConfig.ccidcol]].ToString());
@@ -590,7 +591,7 @@ namespace main
                     // The pending list is cleared only when both updates succeed, so a failed
                     // attempt is retried on the next call. The method still returns true in that
                     // case.
-                    if (b1 && b2) { sampleidchanged.Clear(); }
+                    if (b1 && b2) { GlobalConfig.sampleidchanged.Clear(); }
                     else { this.statuslbl.Text = "数据库连接失败，请检查网络连接，稍后再试！"; }
                 }
             }
@@ -609,7 +610,7 @@ namespace main
                 if (Convert.ToString(e.Value) != "")
                 {
                     // colorize taxs not available in taxname ds
-                    DataRow[] drtt = taxnameds.Tables[0].Select("tax = '" + Convert.ToString(e.Value) + "'");
+                    DataRow[] drtt = taxnameds.Tables[0].Select("tax = '" + Convert.ToString(e.Value).Replace("'", "''") + "'");
                     if (drtt.Length == 0)
                     {
                         e.CellStyle.ForeColor = Color.DarkRed;
@@ -668,7 +669,7 @@ namespace main
                 // The clipboard is read as rows split on newline and cells split on tab, which is
                 // the layout spreadsheets copy. Pasting starts at the current cell and stops at
                 // the last row or last column.
-                string[] lines = s.Split('\n');
+                string[] lines = s.Replace("\r", "").Split('\n');
                 int fail = 0;
                 int iRow = dgv.CurrentCell.RowIndex;
                 int iCol = dgv.CurrentCell.ColumnIndex;
@@ -688,7 +689,7 @@ namespace main
                                     // A cell whose value already equals the pasted text is counted
                                     // as a failure and left unchanged. Changed cells are marked in
                                     // tomato.
-                                    if (oCell.Value.ToString() != sCells[i])
+                                    if (Convert.ToString(oCell.Value) != sCells[i])
                                     {
                                         oCell.Value = Convert.ChangeType(sCells[i], oCell.ValueType);
                                         oCell.Style.BackColor = Color.Tomato;
@@ -705,9 +706,9 @@ namespace main
                         iRow++;
                     }
                     else { break; }
-                    if (fail > 0)
-                        MessageBox.Show(String.Format("{0} updates failed due to read only column setting", fail));
                 }
+                if (fail > 0)
+                    MessageBox.Show(String.Format("{0} cells not updated: they already hold the pasted value", fail));
             }
             catch (FormatException)
             {

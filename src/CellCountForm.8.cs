@@ -65,9 +65,9 @@ namespace main
                 tb.AutoCompleteCustomSource = cursmptaxsource;
                 tb.AutoCompleteSource = AutoCompleteSource.CustomSource;
                 // Places the box on the current cell's row, ending at that cell's right edge.
+                tb.Width = 300;
                 tb.Location = new System.Drawing.Point(CcDataGrid.GetCellDisplayRectangle(CcDataGrid.CurrentCell.ColumnIndex, CcDataGrid.CurrentCell.RowIndex, true).Right - tb.Width, CcDataGrid.GetCellDisplayRectangle(CcDataGrid.CurrentCell.ColumnIndex, CcDataGrid.CurrentCell.RowIndex, true).Y);
                 tb.AcceptsTab = true;
-                tb.Width = 300;
                 tb.Visible = true;
 
 
@@ -205,8 +205,8 @@ namespace main
                     GlobalConfig.curtimeid = Convert.ToString(CcDataGrid[GlobalConfig.cchead[GlobalConfig.ccidcol], (GlobalConfig.currowind)].Value);
                     GlobalConfig.curtax = Convert.ToString(CcDataGrid[GlobalConfig.cchead[GlobalConfig.cctaxcol], (GlobalConfig.currowind)].Value);
                     GlobalConfig.cursmpid = Convert.ToString(CcDataGrid[GlobalConfig.cchead[GlobalConfig.ccsmpcol], (GlobalConfig.currowind)].Value);
-                    var cellvol1 = new cellvol();
-                    cellvol1.ShowDialog();
+                    using (var cellvol1 = new cellvol())
+                        cellvol1.ShowDialog();
 
 
                 }
@@ -226,8 +226,8 @@ namespace main
                     GlobalConfig.curtimeid = Convert.ToString(CcDataGrid[GlobalConfig.cchead[GlobalConfig.ccidcol], (GlobalConfig.currowind)].Value);
                     GlobalConfig.curtax = Convert.ToString(CcDataGrid[GlobalConfig.cchead[GlobalConfig.cctaxcol], (GlobalConfig.currowind)].Value);
                     GlobalConfig.cursmpid = Convert.ToString(CcDataGrid[GlobalConfig.cchead[GlobalConfig.ccsmpcol], (GlobalConfig.currowind)].Value);
-                    var cellsize1 = new cellsize();
-                    cellsize1.ShowDialog();
+                    using (var cellsize1 = new cellsize())
+                        cellsize1.ShowDialog();
 
 
                 }

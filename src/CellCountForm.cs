@@ -639,7 +639,7 @@ namespace main
 
             CcDataGrid.Columns[GlobalConfig.cctimecol].ReadOnly = true;
 
-            toolStripStatusLabel6.Text = "用户：" + GlobalConfig.curuser + "   登录时间：" + DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss");
+            toolStripStatusLabel6.Text = "用户：" + GlobalConfig.curuser + "   登录时间：" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 
 
             // save is false so the first layout does not try to save before anything has been
@@ -685,15 +685,15 @@ namespace main
         private void showmode(int mode, bool save = true)
         {
 
-            // Keeps retrying every 5 seconds until saveall succeeds. The UI thread is blocked
-            // during that time, and the loop never ends if the database stays unreachable.
+            // Retries every 5 seconds, three attempts in all. The UI thread is blocked during that
+            // time; unsaved changes stay pending for the next save.
             if (save)
             {
                 bool saved = false;
                 int n = 0;
                 statuslbl.Text = "保存数据...";
                 this.Refresh();
-                while (saved == false)
+                while (saved == false && n < 3)
                 {
                     n = n + 1;
                     if (n > 1)
@@ -705,7 +705,7 @@ namespace main
 
                     saved = saveall();
                 }
-                statuslbl.Text = "";
+                statuslbl.Text = saved ? "" : "数据库连接失败，请检查网络连接，数据未保存！";
             }
 
             switch (mode)

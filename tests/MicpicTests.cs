@@ -13,6 +13,24 @@ namespace main.Tests
     public class MicpicTests
     {
         [Fact]
+        public void AnUnreachablePictureFolderHoldsNoPictures()
+        {
+            CellCountForm f = Harness.Login("root", "root");
+            GlobalConfig.loadpicenabled = false;
+            string folder = GlobalConfig.ccdpicpath;
+            GlobalConfig.ccdpicpath = Path.Combine(Harness.Root, "offline");
+            try
+            {
+                Assert.StartsWith("本地图片文件夹中无匹配图片", Harness.Run(() => Harness.Call(f, "ccdgv_ColumnHeaderMouseDoubleClick", Harness.Get<DataGridView>(f, "CcDataGrid"), new DataGridViewCellMouseEventArgs(GlobalConfig.ccsmpcol, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)))).Single());
+            }
+            finally
+            {
+                GlobalConfig.ccdpicpath = folder;
+                GlobalConfig.loadpicenabled = false;
+            }
+        }
+
+        [Fact]
         public void PicturesTakenAfterASampleAreLinkedWalkedAndIdentified()
         {
             CellCountForm f = Harness.Login("root", "root");

@@ -36,6 +36,16 @@ namespace main.Tests
             string message = Harness.Run(() => Harness.Get<ToolStripMenuItem>(f, "google图片设置ToolStripMenuItem").PerformClick()).Single();
             Assert.Equal(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/hostserver/hosts")), File.ReadAllText(hosts));
             Assert.Contains(GlobalConfig.rootpath + "/hosts", message);
+            string host = GlobalConfig.dbhost;
+            GlobalConfig.dbhost = "127.0.0.2"; // no hosts server there
+            try
+            {
+                Assert.Equal("google图片搜索设置失败，请检查网络连接！", Harness.Run(() => Harness.Get<ToolStripMenuItem>(f, "google图片设置ToolStripMenuItem").PerformClick()).Single());
+            }
+            finally
+            {
+                GlobalConfig.dbhost = host;
+            }
 
             Harness.Get<ToolStripMenuItem>(f, "在线分析ToolStripMenuItem").PerformClick();
             Assert.True(Opened(GlobalConfig.onlinead));
