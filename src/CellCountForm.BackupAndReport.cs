@@ -58,26 +58,26 @@ namespace main
                 int nextuid = 0;
                 foreach (DataRow r in tmpds.Tables[0].Rows)
                 { 
-                    var x = r["uid"].ToString();
+                    var uidstr = r["uid"].ToString();
                     // The numeric part is the last four characters of each uid, parsed as Int16.
                     // For example tmp0042 gives 42, so the next id becomes tmp0043. A uid shorter
                     // than four characters, or one ending in non-digits, throws here.
-                    nextuid = Math.Max(nextuid, Convert.ToInt16(x.Substring(x.Length-4, 4)));
+                    nextuid = Math.Max(nextuid, Convert.ToInt16(uidstr.Substring(uidstr.Length-4, 4)));
                 }
                 nextuid = nextuid + 1;
                 sqlstr = "SELECT * FROM `user` WHERE `username` = '" + sqlesc(GlobalConfig.curuser) + "';";
                 tmpds = this.linkDatabase.get(sqlstr, GlobalConfig.cctdb, "pub");
-                string ec = "NULL";
+                string emailstr = "NULL";
                 if (tmpds.Tables[0].Rows.Count > 0)
                 { 
-                    ec = tmpds.Tables[0].Rows[0]["email"].ToString();
-                    if (ec.Length == 0) { ec = "NULL"; }
-                    else { ec = "'" + sqlesc(ec) + "'"; }
+                    emailstr = tmpds.Tables[0].Rows[0]["email"].ToString();
+                    if (emailstr.Length == 0) { emailstr = "NULL"; }
+                    else { emailstr = "'" + sqlesc(emailstr) + "'"; }
                 } 
                 // D4 pads the number to four digits, keeping the four-character suffix that the
                 // loop above parses.
                 GlobalConfig.idstr = "tmp" + nextuid.ToString("D4"); 
-                sqlstr = "INSERT INTO `uid` (`uid`, `mnum`, `uname`, `email`) VALUES ('" + GlobalConfig.idstr + "', '" + sqlesc(HardwareInfo.GetMNum()) + "', '" + sqlesc(GlobalConfig.curuser) + "', " + ec + ");";
+                sqlstr = "INSERT INTO `uid` (`uid`, `mnum`, `uname`, `email`) VALUES ('" + GlobalConfig.idstr + "', '" + sqlesc(HardwareInfo.GetMNum()) + "', '" + sqlesc(GlobalConfig.curuser) + "', " + emailstr + ");";
                 this.linkDatabase.excute(sqlstr, GlobalConfig.cctdb, "init");
             }
             else
@@ -90,19 +90,19 @@ namespace main
             curbakdbname = GlobalConfig.cctdb + "_" + bakstr;
             bakdbname = curbakdbname;
 
-            string dumpfile = this.linkDatabase.connstr(GlobalConfig.cctdb, "pub");
+            string constring = this.linkDatabase.connstr(GlobalConfig.cctdb, "pub");
             if (!Directory.Exists(GlobalConfig.rootpath + "/backup/")) { Directory.CreateDirectory(GlobalConfig.rootpath + "/backup/"); }
             bakfn = GlobalConfig.rootpath + "/backup/" + curbakdbname + ".sql";
             // The live database is dumped to a local .sql file first, and that file is then
             // restored into the fresh backup database on the pubbak server.
-            this.linkDatabase.backup(dumpfile, bakfn);
+            this.linkDatabase.backup(constring, bakfn);
 
             try
             {
                 sqlstr = "CREATE DATABASE IF NOT EXISTS `" + curbakdbname + "` CHARACTER SET 'utf8' COLLATE 'utf8_general_ci'; ";
                 this.linkDatabase.excute(sqlstr, "", "pubbak");
-                dumpfile = this.linkDatabase.connstr(curbakdbname, "pubbak");
-                this.linkDatabase.restore(dumpfile, bakfn);
+                constring = this.linkDatabase.connstr(curbakdbname, "pubbak");
+                this.linkDatabase.restore(constring, bakfn);
 
                 sqlstr = "CREATE DATABASE IF NOT EXISTS `" + GlobalConfig.cctdb + "ident` CHARACTER SET 'utf8' COLLATE 'utf8_general_ci';";
                 this.linkDatabase.excute(sqlstr, "", "pubbak");
@@ -118,12 +118,12 @@ namespace main
                 // are not backed up.
                 if (bakpicds.Tables.Count == 0) { return; }
 
-                List<string> ls1 = bakpicds.Tables[0].AsEnumerable().Select(x => x[0].ToString()).ToList();
-                List<string> ls2 = pubpicds.Tables[0].AsEnumerable().Select(x => x[0].ToString()).ToList();
+                List<string> bakpicfns = bakpicds.Tables[0].AsEnumerable().Select(x => x[0].ToString()).ToList();
+                List<string> pubpicfns = pubpicds.Tables[0].AsEnumerable().Select(x => x[0].ToString()).ToList();
                 // Only picture files listed in the live ident table but not yet in the backup
                 // ident table are read from disk and inserted. This keeps repeated backups from
                 // re-uploading every blob.
-                List<string> nps = ls2.Except(ls1).ToList();
+                List<string> newpicfns = pubpicfns.Except(bakpicfns).ToList();
 
                 var bakconnstr = this.linkDatabase.connstr(GlobalConfig.cctdb + "ident", "pubbak");
                 using (MySqlConnection bakconn = new MySqlConnection(bakconnstr))
@@ -132,13 +132,13 @@ namespace main
                     sqlstr = "INSERT INTO `ident` (`picfn`, `pic`) VALUES (@picfn, @pic);";
                     using (MySqlCommand cmd = new MySqlCommand(sqlstr, bakconn))
                     {
-                        for (int i=0; i<nps.Count; i=i+1)
+                        for (int i=0; i<newpicfns.Count; i=i+1)
                         {
-                            cmd.Parameters.AddWithValue("@picfn", nps[i].ToString());
+                            cmd.Parameters.AddWithValue("@picfn", newpicfns[i]);
                             // Each picture is read whole into memory from ccdpicpath under its
                             // stored file name. A missing file throws and ends the backup through
                             // the catch below.
-                            cmd.Parameters.AddWithValue("@pic", File.ReadAllBytes(GlobalConfig.ccdpicpath + "/" + nps[i].ToString()));
+                            cmd.Parameters.AddWithValue("@pic", File.ReadAllBytes(GlobalConfig.ccdpicpath + "/" + newpicfns[i]));
                             cmd.ExecuteNonQuery();
                             // The parameters are cleared so the same command can be reused with
                             // fresh values on the next row.
@@ -193,38 +193,36 @@ namespace main
             // get uploaded pic in ftp
             string ftpbase = "ftp://" + GlobalConfig.initdbhost;
             string uriString2 = ftpbase + "/ident/" + GlobalConfig.idstr;
-            string uriString = folderPath;
             string name = GlobalConfig.initdbuid;
             string password = EncryptDESString.DecryptDES(GlobalConfig.initdbpass, GlobalConfig.encryptkey);
             bool usebinary = true;
 
             try
             {
-                Uri uri1 = new Uri(uriString2);
-                FtpWebRequest reqFTP1;
+                FtpWebRequest mkdirreq;
 
-                reqFTP1 = (FtpWebRequest)WebRequest.Create(uriString2);
-                reqFTP1.Method = WebRequestMethods.Ftp.MakeDirectory;
-                reqFTP1.KeepAlive = true;
-                reqFTP1.Proxy = null;
-                reqFTP1.UseBinary = usebinary;
-                reqFTP1.Credentials = new NetworkCredential(name, password);
+                mkdirreq = (FtpWebRequest)WebRequest.Create(uriString2);
+                mkdirreq.Method = WebRequestMethods.Ftp.MakeDirectory;
+                mkdirreq.KeepAlive = true;
+                mkdirreq.Proxy = null;
+                mkdirreq.UseBinary = usebinary;
+                mkdirreq.Credentials = new NetworkCredential(name, password);
                 // Creating the remote folder fails when it already exists. That WebException is
                 // ignored so later runs can go on to the listing.
-                FtpWebResponse re6 = (FtpWebResponse)reqFTP1.GetResponse();
+                FtpWebResponse mkdirresp = (FtpWebResponse)mkdirreq.GetResponse();
                 {
-                    Stream stream1 = re6.GetResponseStream();
-                    stream1.Close();
-                    re6.Close();
+                    Stream mkdirstream = mkdirresp.GetResponseStream();
+                    mkdirstream.Close();
+                    mkdirresp.Close();
                 }
             }
             catch (WebException) { }
 
 
             FtpWebRequest reqFTP, ftpListDirReq;
-            FtpWebResponse reponse;
+            FtpWebResponse response;
             Stream ftpStream;
-            StreamReader sr0;
+            StreamReader listreader;
 
             ftpListDirReq = (FtpWebRequest)WebRequest.Create(uriString2);
             ftpListDirReq.Method = WebRequestMethods.Ftp.ListDirectory;
@@ -233,17 +231,17 @@ namespace main
             ftpListDirReq.UseBinary = usebinary;
             ftpListDirReq.Credentials = new NetworkCredential(name, password);
 
-            reponse = (FtpWebResponse)ftpListDirReq.GetResponse();
-            ftpStream = reponse.GetResponseStream();
-            sr0 = new StreamReader(ftpStream);
+            response = (FtpWebResponse)ftpListDirReq.GetResponse();
+            ftpStream = response.GetResponseStream();
+            listreader = new StreamReader(ftpStream);
 
             // The listing is split on CRLF into bare file names, so that it can be compared with
             // the local names below.
-            string[] s = sr0.ReadToEnd().Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] s = listreader.ReadToEnd().Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
             List<string> uppedpics = s.ToList();
-            sr0.Close();
+            listreader.Close();
             ftpStream.Close();
-            reponse.Close();
+            response.Close();
 
             string[] subDirEntries;
             folderPath = GlobalConfig.identpath + "/all/";
@@ -257,15 +255,15 @@ namespace main
 
             foreach (string np in newpics)
             {
-                Uri uri = new Uri(uriString2 + np.ToString());
-                reqFTP = (FtpWebRequest)WebRequest.Create(uriString2 + "/" + np.ToString());
+                Uri uri = new Uri(uriString2 + np);
+                reqFTP = (FtpWebRequest)WebRequest.Create(uriString2 + "/" + np);
                 reqFTP.Method = WebRequestMethods.Ftp.UploadFile;
                 reqFTP.KeepAlive = true;
                 reqFTP.UsePassive = true;
                 reqFTP.UseBinary = true;
                 reqFTP.Credentials = new NetworkCredential(name, password);
                 reqFTP.Proxy = null;
-                FileInfo fileInfo = new FileInfo(folderPath + np.ToString());
+                FileInfo fileInfo = new FileInfo(folderPath + np);
                 reqFTP.ContentLength = fileInfo.Length;
                 int buffLength = 2048;
                 byte[] buff = new byte[buffLength];
@@ -286,7 +284,7 @@ namespace main
                     }
                     finally
                     {
-                        if (strm != null) ((IDisposable)(strm)).Dispose();
+                        if (strm != null) strm.Dispose();
                     }
                 }
                 catch (Exception) { }
@@ -323,7 +321,6 @@ namespace main
             sshclient.Connect();
             string cmdresult = "";
             string lpath = GlobalConfig.idstr + "/" + bakdbname;
-            string dbn = bakdbname;
             string bywho = "藻类辅助计数软件";
             string pid;
             string smpid;
@@ -344,7 +341,7 @@ namespace main
             // sample or project ID with spaces, quotes or semicolons reaches the script as one
             // literal argument. Whichever of pid and smpid is not chosen is passed as the literal
             // text NULL.
-            string cmdd = "~/bin/makereport.sh " + shellarg(lpath) + " " + shellarg(surveyid) + " " + shellarg(dbn) + " " + shellarg(GlobalConfig.idstr) + " " + shellarg(bywho) + " " + shellarg(pid) + " " + shellarg(smpid);
+            string cmdd = "~/bin/makereport.sh " + shellarg(lpath) + " " + shellarg(surveyid) + " " + shellarg(bakdbname) + " " + shellarg(GlobalConfig.idstr) + " " + shellarg(bywho) + " " + shellarg(pid) + " " + shellarg(smpid);
             using (SshCommand sc = sshclient.CreateCommand(cmdd))
             {
                 if (!sshclient.IsConnected)
@@ -389,61 +386,58 @@ namespace main
                 try
                 {
                     string ftpbase = "ftp://" + GlobalConfig.initdbhost;
-                    string ffolder = fullpath;
                     string name = GlobalConfig.initdbuid;
                     string password = EncryptDESString.DecryptDES(GlobalConfig.initdbpass, GlobalConfig.encryptkey);
                     bool usebinary = true;
 
-                    FtpWebRequest reqd6d = (FtpWebRequest)WebRequest.Create(ftpbase + "/" + rpath + "/" + surveyid + ".pdf");
-                    reqd6d.Method = WebRequestMethods.Ftp.DownloadFile;
-                    reqd6d.KeepAlive = true;
-                    reqd6d.UseBinary = usebinary;
-                    reqd6d.Proxy = null;
-                    reqd6d.Credentials = new NetworkCredential(name, password);
-                    FtpWebResponse re6d = (FtpWebResponse)reqd6d.GetResponse();
-                    Stream stream6 = re6d.GetResponseStream();
-                    StreamReader sr6 = new StreamReader(stream6);
+                    FtpWebRequest ftpreq = (FtpWebRequest)WebRequest.Create(ftpbase + "/" + rpath + "/" + surveyid + ".pdf");
+                    ftpreq.Method = WebRequestMethods.Ftp.DownloadFile;
+                    ftpreq.KeepAlive = true;
+                    ftpreq.UseBinary = usebinary;
+                    ftpreq.Proxy = null;
+                    ftpreq.Credentials = new NetworkCredential(name, password);
+                    FtpWebResponse ftpresp = (FtpWebResponse)ftpreq.GetResponse();
+                    Stream respstream = ftpresp.GetResponseStream();
+                    StreamReader respreader = new StreamReader(respstream);
 
-                    using (FileStream fs6 = new FileStream(ffolder + surveyid + ".pdf", FileMode.Create))
+                    using (FileStream fs = new FileStream(fullpath + surveyid + ".pdf", FileMode.Create))
                     {
-                        Int64 rfsize = re6d.ContentLength;
-                        Int32 buffLength6 = 2048;
+                        Int32 buffLength = 2048;
                         int contentLen;
-                        byte[] buff6 = new byte[buffLength6];
-                        contentLen = stream6.Read(buff6, 0, buffLength6);
+                        byte[] buff = new byte[buffLength];
+                        contentLen = respstream.Read(buff, 0, buffLength);
                         while (contentLen > 0)
                         {
-                            fs6.Write(buff6, 0, contentLen);
-                            contentLen = stream6.Read(buff6, 0, buffLength6);
+                            fs.Write(buff, 0, contentLen);
+                            contentLen = respstream.Read(buff, 0, buffLength);
                         }
                     }
 
-                    reqd6d = (FtpWebRequest)WebRequest.Create(ftpbase + "/" + rpath + "/rawdata-" + surveyid + ".xlsx");
-                    reqd6d.Method = WebRequestMethods.Ftp.DownloadFile;
-                    reqd6d.KeepAlive = true;
-                    reqd6d.UseBinary = usebinary;
-                    reqd6d.Proxy = null;
-                    reqd6d.Credentials = new NetworkCredential(name, password);
-                    re6d = (FtpWebResponse)reqd6d.GetResponse();
-                    stream6 = re6d.GetResponseStream();
-                    sr6 = new StreamReader(stream6);
+                    ftpreq = (FtpWebRequest)WebRequest.Create(ftpbase + "/" + rpath + "/rawdata-" + surveyid + ".xlsx");
+                    ftpreq.Method = WebRequestMethods.Ftp.DownloadFile;
+                    ftpreq.KeepAlive = true;
+                    ftpreq.UseBinary = usebinary;
+                    ftpreq.Proxy = null;
+                    ftpreq.Credentials = new NetworkCredential(name, password);
+                    ftpresp = (FtpWebResponse)ftpreq.GetResponse();
+                    respstream = ftpresp.GetResponseStream();
+                    respreader = new StreamReader(respstream);
 
-                    using (FileStream fs6 = new FileStream(ffolder + "rawdata-" + surveyid + ".xlsx", FileMode.Create))
+                    using (FileStream fs = new FileStream(fullpath + "rawdata-" + surveyid + ".xlsx", FileMode.Create))
                     {
-                        Int64 rfsize = re6d.ContentLength;
-                        Int32 buffLength6 = 2048;
+                        Int32 buffLength = 2048;
                         int contentLen;
-                        byte[] buff6 = new byte[buffLength6];
-                        contentLen = stream6.Read(buff6, 0, buffLength6);
+                        byte[] buff = new byte[buffLength];
+                        contentLen = respstream.Read(buff, 0, buffLength);
                         while (contentLen > 0)
                         {
-                            fs6.Write(buff6, 0, contentLen);
-                            contentLen = stream6.Read(buff6, 0, buffLength6);
+                            fs.Write(buff, 0, contentLen);
+                            contentLen = respstream.Read(buff, 0, buffLength);
                         }
                     }
 
-                    sr6.Close();
-                    re6d.Close();
+                    respreader.Close();
+                    ftpresp.Close();
                 }
                 catch (Exception ex)
                 {
@@ -557,8 +551,8 @@ namespace main
                     // CASE WHEN THEN
                     sqlstr = "UPDATE `" + GlobalConfig.identtb + "` SET `" + GlobalConfig.identhead[GlobalConfig.identsmpcol] + "` = CASE ";
                     string ssqlstr = "UPDATE `" + GlobalConfig.pictb + "` SET `" + GlobalConfig.pichead[GlobalConfig.picsmpcol] + "` = CASE ";
-                    bool b1;
-                    bool b2;
+                    bool identupdated;
+                    bool picupdated;
 
                     for (int i = 0; i < smpin.Count; i++)
                     {
@@ -586,12 +580,12 @@ namespace main
                     sqlstr = sqlstr + "ELSE `" + GlobalConfig.identhead[GlobalConfig.identsmpcol] + "` END WHERE `" + GlobalConfig.identhead[GlobalConfig.identfncol] + "` IS NOT NULL;";
                     ssqlstr = ssqlstr + "ELSE `" + GlobalConfig.pichead[GlobalConfig.picsmpcol] + "` END WHERE `" + GlobalConfig.pichead[GlobalConfig.picfncol] + "` IS NOT NULL;";
 
-                    b1 = this.linkDatabase.excute(sqlstr, GlobalConfig.cctdb, "pub");
-                    b2 = this.linkDatabase.excute(ssqlstr, GlobalConfig.cctdb, "pub");
+                    identupdated = this.linkDatabase.excute(sqlstr, GlobalConfig.cctdb, "pub");
+                    picupdated = this.linkDatabase.excute(ssqlstr, GlobalConfig.cctdb, "pub");
                     // The pending list is cleared only when both updates succeed, so a failed
                     // attempt is retried on the next call. The method still returns true in that
                     // case.
-                    if (b1 && b2) { GlobalConfig.sampleidchanged.Clear(); }
+                    if (identupdated && picupdated) { GlobalConfig.sampleidchanged.Clear(); }
                     else { this.statuslbl.Text = "数据库连接失败，请检查网络连接，稍后再试！"; }
                 }
             }
@@ -627,15 +621,15 @@ namespace main
             // An unknown site code opens the site dialog so that it can be defined.
             if (drcl.Length == 0)
             {
-                site nf5 = new site();
-                nf5.ShowDialog();
+                site sitefrm = new site();
+                sitefrm.ShowDialog();
             }
         }
 
         private void 分析报告betaToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            report nf7 = new report();
-            nf7.ShowDialog();
+            report reportfrm = new report();
+            reportfrm.ShowDialog();
         }
 
         private void ccdgv_DataError(object sender, DataGridViewDataErrorEventArgs e)
@@ -657,8 +651,8 @@ namespace main
         private void 打开ToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             GlobalConfig.cursite = string.Empty; // reflesh the database
-            site nf5 = new site();
-            nf5.ShowDialog();
+            site sitefrm = new site();
+            sitefrm.ShowDialog();
         }
 
         private void PasteClipboard(DataGridView dgv)
@@ -727,7 +721,7 @@ namespace main
         {
         }
 
-        private void TaxGrid_KeyUp(object sender, KeyEventArgs e)
+        private void taxdgv_KeyUp(object sender, KeyEventArgs e)
         {
         }
 

@@ -74,9 +74,9 @@ namespace main
                     // Detach this handler while EndEdit commits the cleared cell, because
                     // committing would raise CellEndEdit again and re-run this branch on the blank
                     // value.
-                    CcDataGrid.CellEndEdit -= new DataGridViewCellEventHandler(ccdgv_CellEndEdit);
+                    CcDataGrid.CellEndEdit -= ccdgv_CellEndEdit;
                     CcDataGrid.EndEdit();
-                    CcDataGrid.CellEndEdit += new DataGridViewCellEventHandler(ccdgv_CellEndEdit);
+                    CcDataGrid.CellEndEdit += ccdgv_CellEndEdit;
                 }
             }
             else if (curcolind == GlobalConfig.ccdepthcol && Convert.ToString(CcDataGrid[e.ColumnIndex, e.RowIndex].Value) != "")
@@ -99,14 +99,14 @@ namespace main
             {
                 CcDataGrid[e.ColumnIndex, e.RowIndex].Style.ForeColor = Color.Black;
                 CcDataGrid[e.ColumnIndex, e.RowIndex].Style.Font = new Font("Arial", 8, FontStyle.Regular);
-                string[] str2 = Convert.ToString(CcDataGrid[curcolind, currowind].Value).Split(':');
-                if (str2[0] != null)
+                string[] taxparts = Convert.ToString(CcDataGrid[curcolind, currowind].Value).Split(':');
+                if (taxparts[0] != null)
                 {
-                    if (str2.Length == 3)
+                    if (taxparts.Length == 3)
                     {
                         if (GlobalConfig.taxlang == "English")
                         {
-                            string tmp = (str2[2]).ToString().Trim();
+                            string tmp = taxparts[2].Trim();
                             // Entries of the form "a:b:c" are reduced to the third part for
                             // English names and to the second part otherwise, with the first
                             // letter capitalised. An empty part would make Substring throw.
@@ -114,7 +114,7 @@ namespace main
                         }
                         else
                         {
-                            string tmp = (str2[1]).ToString().Trim();
+                            string tmp = taxparts[1].Trim();
                             CcDataGrid[curcolind, currowind].Value = tmp.Substring(0, 1).ToUpper() + tmp.Substring(1);
                         }
                     }
@@ -220,9 +220,7 @@ namespace main
 
                         }
                     }
-                    var matStr = @"^[0-9.]+$";
-                    var myReg = new Regex(matStr);
-                    var matchObj = myReg.Match(currentv);
+                    bool isnumeric = Regex.IsMatch(currentv, @"^[0-9.]+$");
                     if (currentv.Length == 0)
                     {
                         curdone = 0;
@@ -283,7 +281,7 @@ namespace main
                         curdone = 1;
                     }
 
-                    else if (Convert.ToString(CcDataGrid[GlobalConfig.cctypecol, currowind].Value) == "length" || (Convert.ToString(CcDataGrid[GlobalConfig.cctypecol, currowind].Value) == "" && matchObj.Success))
+                    else if (Convert.ToString(CcDataGrid[GlobalConfig.cctypecol, currowind].Value) == "length" || (Convert.ToString(CcDataGrid[GlobalConfig.cctypecol, currowind].Value) == "" && isnumeric))
                     {
                         if (Convert.ToString(CcDataGrid[GlobalConfig.cctypecol, currowind].Value) == "")
                         {
@@ -400,8 +398,7 @@ namespace main
                                 // DataTable.Compute evaluates the entry as an expression, so "3*4"
                                 // adds 12 to lastv. A trailing '*' is stripped first so that
                                 // "3*4*" still evaluates.
-                                object num = new DataTable().Compute(currentv, "");
-                                CcDataGrid.CurrentCell.Value = Convert.ToDouble(num) + lastv;
+                                CcDataGrid.CurrentCell.Value = Convert.ToDouble(new DataTable().Compute(currentv, "")) + lastv;
                                 lastv = Convert.ToDouble(CcDataGrid.CurrentCell.Value);
                             }
                             catch (Exception)

@@ -39,7 +39,7 @@ namespace main
                 if (tbname == GlobalConfig.cctb)
                 {
                     //数据库更新
-                    bool flag2 = false;
+                    bool ok = false;
                     // kk counts attempts. The first attempt runs at once, and every later one
                     // waits 5 s first and shows kk-1 as the retry number. After three failed
                     // attempts nothing is deleted, and the pending changes stay for a later save.
@@ -48,7 +48,7 @@ namespace main
                     // The retry loop blocks the UI thread, so Refresh is needed for the status
                     // text to repaint before the wait.
                     Refresh();
-                    while (!flag2 && kk < 3)
+                    while (!ok && kk < 3)
                     {
                         kk++;
                         if (kk > 1)
@@ -59,18 +59,18 @@ namespace main
                         }
                         // Each retry resends the whole ccrowschanged list, including row indexes
                         // already written on an earlier attempt.
-                        flag2 = ccput(GlobalConfig.ccrowschanged, true);
+                        ok = ccput(GlobalConfig.ccrowschanged, true);
                     }
-                    if (!flag2) { statuslbl.Text = "数据库保存失败，未删除数据！"; return; }
+                    if (!ok) { statuslbl.Text = "数据库保存失败，未删除数据！"; return; }
                     // This drops the trailing ", " left by the last value. It is only reached when
                     // isse is true, so at least one value exists. For example, "... IN ('a', 'b',
                     // " becomes "... IN ('a', 'b');".
                     strExe = strExe.Substring(0, strExe.Length - 2) + ");";
-                    flag2 = false;
+                    ok = false;
                     kk = 0;
                     statuslbl.Text = "保存数据...";
                     Refresh();
-                    while (!flag2 && kk < 3)
+                    while (!ok && kk < 3)
                     {
                         kk++;
                         if (kk > 1)
@@ -79,9 +79,9 @@ namespace main
                             statuslbl.Text = "数据库连接失败，请检查网络连接，尝试保存数据：第" + (kk - 1).ToString() + "次...";
                             Refresh();
                         }
-                        flag2 = linkDatabase.excute(strExe, dbname, "pub");
+                        ok = linkDatabase.excute(strExe, dbname, "pub");
                     }
-                    if (!flag2) { statuslbl.Text = "数据库删除失败，请稍后再试！"; return; }
+                    if (!ok) { statuslbl.Text = "数据库删除失败，请稍后再试！"; return; }
                     // The change list is cleared only after both the save and the delete have
                     // succeeded, and then ccget reloads the grid from the database.
                     GlobalConfig.ccrowschanged = new List<int>();
@@ -91,11 +91,11 @@ namespace main
                 }
                 else if (tbname == GlobalConfig.taxtb)
                 {
-                    bool flag2 = false;
+                    bool ok = false;
                     int kk = 0;
                     statuslbl.Text = "保存数据...";
                     Refresh();
-                    while (!flag2 && kk < 3)
+                    while (!ok && kk < 3)
                     {
                         kk++;
                         if (kk > 1)
@@ -106,15 +106,15 @@ namespace main
                         }
                         // This is the same order as the count table: save pending taxon edits
                         // first, then delete, then clear the list and reload.
-                        flag2 = taxput(GlobalConfig.taxrowschanged, true);
+                        ok = taxput(GlobalConfig.taxrowschanged, true);
                     }
-                    if (!flag2) { statuslbl.Text = "数据库保存失败，未删除数据！"; return; }
+                    if (!ok) { statuslbl.Text = "数据库保存失败，未删除数据！"; return; }
                     strExe = strExe.Substring(0, strExe.Length - 2) + ");";
-                    flag2 = false;
+                    ok = false;
                     kk = 0;
                     statuslbl.Text = "保存数据...";
                     Refresh();
-                    while (!flag2 && kk < 3)
+                    while (!ok && kk < 3)
                     {
                         kk++;
                         if (kk > 1)
@@ -123,9 +123,9 @@ namespace main
                             statuslbl.Text = "数据库连接失败，请检查网络连接，尝试保存数据：第" + (kk - 1).ToString() + "次...";
                             Refresh();
                         }
-                        flag2 = linkDatabase.excute(strExe, dbname, "pub");
+                        ok = linkDatabase.excute(strExe, dbname, "pub");
                     }
-                    if (!flag2) { statuslbl.Text = "数据库删除失败，请稍后再试！"; return; }
+                    if (!ok) { statuslbl.Text = "数据库删除失败，请稍后再试！"; return; }
                     statuslbl.Text = "数据库保存成功！";
                     //更新缓存
                     GlobalConfig.taxrowschanged = new List<int>();
@@ -168,10 +168,10 @@ namespace main
         /// </summary>
         void taxrecord(string taxname)
         {
-            bool f = false;
+            bool isnewtax = false;
             if (taxnameds.Tables[0].Rows.Count == 0)
             {
-                f = true;
+                isnewtax = true;
             }
             else
             {
@@ -179,37 +179,37 @@ namespace main
                 // O'Brien becomes O''Brien.
                 string escapedname = taxname == null ? taxname : taxname.Replace("'", "''");
                 DataRow[] drs = taxnameds.Tables[0].Select("tax = '" + escapedname + "'");
-                DataRow[] drs1 = taxnameds.Tables[0].Select("tax = '" + escapedname + "'");
-                if (drs.Length.Equals(0) && drs1.Length.Equals(0))
+                if (drs.Length.Equals(0))
                 {
-                    f = true;
+                    isnewtax = true;
                 }
             }
             // A new row is added at the end of taxds (the grid has no new-row placeholder: Mono's
             // breaks on a bound grid), and every write below fills it, at index Rows.Count - 1.
-            if (f)
+            if (isnewtax)
             {
                 showmode(3, true);
                 TaxDataGrid.Focus();
                 GlobalConfig.taxds.Tables[0].Rows.Add();
-                // A name with Latin letters goes into column 1, with the cursor left on column 2.
-                // Otherwise the name goes into column 2 and the cursor is left on column 1.
+                // A name with Latin letters goes into the English name column, with the cursor left on
+                // the Chinese one. Otherwise the name goes into the Chinese column and the cursor is
+                // left on the English one.
                 Match m = Regex.Match(taxname, "[A-z]");
                 Match m1 = Regex.Match(taxname, "nknown");
                 Match m2 = Regex.Match(taxname, "未知藻");
                 if (m.Success)
                 {
-                    TaxDataGrid.CurrentCell = TaxDataGrid[2, GlobalConfig.taxds.Tables[0].Rows.Count - 1];
-                    TaxDataGrid[1, GlobalConfig.taxds.Tables[0].Rows.Count - 1].Value = taxname;
+                    TaxDataGrid.CurrentCell = TaxDataGrid[GlobalConfig.taxtaxcncol, GlobalConfig.taxds.Tables[0].Rows.Count - 1];
+                    TaxDataGrid[GlobalConfig.taxtaxencol, GlobalConfig.taxds.Tables[0].Rows.Count - 1].Value = taxname;
                 }
                 else
                 {
-                    TaxDataGrid.CurrentCell = TaxDataGrid[1, GlobalConfig.taxds.Tables[0].Rows.Count - 1];
-                    TaxDataGrid[2, GlobalConfig.taxds.Tables[0].Rows.Count - 1].Value = taxname;
+                    TaxDataGrid.CurrentCell = TaxDataGrid[GlobalConfig.taxtaxencol, GlobalConfig.taxds.Tables[0].Rows.Count - 1];
+                    TaxDataGrid[GlobalConfig.taxtaxcncol, GlobalConfig.taxds.Tables[0].Rows.Count - 1].Value = taxname;
                 }
-                // Column 0 gets the current local time in yyyyMMddHHmmss form, for example
+                // The id column gets the current local time in yyyyMMddHHmmss form, for example
                 // 20240105093012.
-                TaxDataGrid[0, GlobalConfig.taxds.Tables[0].Rows.Count - 1].Value = DateTime.Now.ToString("yyyyMMddHHmmss");
+                TaxDataGrid[GlobalConfig.taxidcol, GlobalConfig.taxds.Tables[0].Rows.Count - 1].Value = DateTime.Now.ToString("yyyyMMddHHmmss");
 
                 // Unknown taxa get every name column filled from a shared suffix. For "Unknown3
                 // sp.", taxgenue is "Unknown3" and taxgenuec is "3". For "未知藻3", taxgenuec is "3"

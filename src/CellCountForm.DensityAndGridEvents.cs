@@ -183,11 +183,11 @@ namespace main
         /// </summary>
         private void countingform_FormClosing(object sender, FormClosingEventArgs e)
         {
-            bool trychange = false;
+            bool allsaved = false;
             int trycount = 0;
             statuslbl.Text = "保存数据...";
             Refresh();
-            while (!trychange)
+            while (!allsaved)
             {
                 trycount = trycount + 1;
                 //关闭窗口前先上传数据到数据库中
@@ -229,7 +229,7 @@ namespace main
                 }
 
                 // Every attempt reruns all four saves, including ones that already succeeded.
-                trychange = resultcc && resultcc2 && resulttax && resultsampleid;
+                allsaved = resultcc && resultcc2 && resulttax && resultsampleid;
 
                 if (trycount > 1)
                 {

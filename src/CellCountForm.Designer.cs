@@ -1015,7 +1015,7 @@ namespace main
             this.TaxDataGrid.RowPostPaint += new System.Windows.Forms.DataGridViewRowPostPaintEventHandler(this.taxdgv_RowPostPaint);
             this.TaxDataGrid.VisibleChanged += new System.EventHandler(this.taxdgv_VisibleChanged);
             this.TaxDataGrid.KeyDown += new System.Windows.Forms.KeyEventHandler(this.taxdgv_KeyDown);
-            this.TaxDataGrid.KeyUp += new System.Windows.Forms.KeyEventHandler(this.TaxGrid_KeyUp);
+            this.TaxDataGrid.KeyUp += new System.Windows.Forms.KeyEventHandler(this.taxdgv_KeyUp);
             this.TaxDataGrid.Leave += new System.EventHandler(this.taxdgv_Leave);
             // 
             // button1

@@ -150,8 +150,7 @@ namespace main
         {
             // The program exits only after every pending change has been saved. On failure the
             // window stays open so unsaved rows are not lost.
-            bool succ = saveall();
-            if (succ)
+            if (saveall())
             {
                 System.Environment.Exit(0);
             }
@@ -487,8 +486,7 @@ namespace main
 
         private void ccsaveallToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            bool succ = ccput(GlobalConfig.ccrowschanged, true);
-            if (!succ)
+            if (!ccput(GlobalConfig.ccrowschanged, true))
             {
                 statuslbl.Text = "数据库连接失败，请检查网络连接，数据未保存！";
                 this.Refresh();
@@ -552,13 +550,11 @@ namespace main
         {
             if (CcDataGrid.Focused)
             {
-                DataObject datao = CcDataGrid.GetClipboardContent();
-                Clipboard.SetDataObject(datao);
+                Clipboard.SetDataObject(CcDataGrid.GetClipboardContent());
             }
             else if (TaxDataGrid.Focused)
             {
-                DataObject datao = TaxDataGrid.GetClipboardContent();
-                Clipboard.SetDataObject(datao);
+                Clipboard.SetDataObject(TaxDataGrid.GetClipboardContent());
             }
         }
 
@@ -643,25 +639,25 @@ namespace main
                     // Only the first and last selected cells set the rectangle, so the fill
                     // assumes a rectangular selection. Columns are capped at ccncol, so count
                     // columns past it are never filled.
-                    int  dex = CcDataGrid.SelectedCells.Count;
+                    int nsel = CcDataGrid.SelectedCells.Count;
                     int x1 = Math.Min(
                         CcDataGrid.SelectedCells[0].ColumnIndex,
-                        CcDataGrid.SelectedCells[dex - 1].ColumnIndex
+                        CcDataGrid.SelectedCells[nsel - 1].ColumnIndex
                     );
                     int x2 = Math.Min(
                         GlobalConfig.ccncol,
                         Math.Max(
                             CcDataGrid.SelectedCells[0].ColumnIndex,
-                            CcDataGrid.SelectedCells[dex - 1].ColumnIndex
+                            CcDataGrid.SelectedCells[nsel - 1].ColumnIndex
                         )
                     );
                     int y1 = Math.Min(
                         CcDataGrid.SelectedCells[0].RowIndex,
-                        CcDataGrid.SelectedCells[dex - 1].RowIndex
+                        CcDataGrid.SelectedCells[nsel - 1].RowIndex
                     );
                     int y2 = Math.Max(
                         CcDataGrid.SelectedCells[0].RowIndex,
-                        CcDataGrid.SelectedCells[dex - 1].RowIndex
+                        CcDataGrid.SelectedCells[nsel - 1].RowIndex
                     );
 
                     for (int i = x1; i <= x2; i++)
@@ -761,7 +757,7 @@ namespace main
                     {
                         string uidstr = row["uid"].ToString();
                         //截取uid最后四位
-                        maxuid = Math.Max(maxuid, (int)Convert.ToInt16(uidstr.Substring(uidstr.Length - 4, 4)));
+                        maxuid = Math.Max(maxuid, Convert.ToInt16(uidstr.Substring(uidstr.Length - 4, 4)));
                     }
                     maxuid++;
 

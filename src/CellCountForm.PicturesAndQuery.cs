@@ -37,8 +37,8 @@ namespace main
                         var matches = myFiles.Where(f => myregex.IsMatch(f)).ToList();
                         if (matches.Count == 0)
                         {
-                            DialogResult ifse = MessageBox.Show("本地图片文件夹中无匹配图片！" + "\n" + "如该计算机不具备拍照图片路径访问权限，请点击“是”！", "显微镜CCD拍照图片路径", MessageBoxButtons.YesNo);
-                            if (ifse == DialogResult.Yes)
+                            DialogResult answer = MessageBox.Show("本地图片文件夹中无匹配图片！" + "\n" + "如该计算机不具备拍照图片路径访问权限，请点击“是”！", "显微镜CCD拍照图片路径", MessageBoxButtons.YesNo);
+                            if (answer == DialogResult.Yes)
                             {
                                 GlobalConfig.picaccess = false;
                                 Properties.Settings.Default.picaccess = linkDatabase.setgsetupvalue(Properties.Settings.Default.picaccess, "false");
@@ -54,14 +54,14 @@ namespace main
                         else
                         {
                             //本程序第三版加载拍照图片，图片文件名形式为 "CCtemp_YYYYMMDDHHMMSS.JPG"
-                            int tmpn = matches[0].Length;
+                            int firstlen = matches[0].Length;
                             // Keeps only paths as long as the first match, then cuts the trailing
                             // prefix + 14-digit stamp + "." and re-appends the lower-case
                             // extension, so names compare equal to the database file-name column.
                             // Example: prefix "CCtemp_", format "JPG" gives
                             // "CCtemp_20161111113553.jpg". A path of different length is dropped
                             // rather than mis-sliced.
-                            matches = matches.Where(s => s.Length == tmpn).Select(s => s.Substring(tmpn - GlobalConfig.ccdfnformat.Length - 14 - GlobalConfig.ccdfnpre.Length - 1, 14 + GlobalConfig.ccdfnpre.Length + 1) + GlobalConfig.ccdfnformat.ToLower()).ToList();
+                            matches = matches.Where(s => s.Length == firstlen).Select(s => s.Substring(firstlen - GlobalConfig.ccdfnformat.Length - 14 - GlobalConfig.ccdfnpre.Length - 1, 14 + GlobalConfig.ccdfnpre.Length + 1) + GlobalConfig.ccdfnformat.ToLower()).ToList();
 
                             string stst = "SELECT * FROM `" + GlobalConfig.pictb + "`;";
                             GlobalConfig.picds = linkDatabase.get(stst, GlobalConfig.cctdb, "pub");
@@ -73,21 +73,21 @@ namespace main
                                 if (GlobalConfig.picds.Tables[0].Rows.Count != matches.Count())
                                 {
                                     //获取数据库中无匹配图片
-                                    var dbms = GlobalConfig.picds.Tables[0].Rows.OfType<DataRow>().Select(dr => dr.Field<string>(GlobalConfig.pichead[GlobalConfig.picfncol])).ToList();
+                                    var dbnames = GlobalConfig.picds.Tables[0].Rows.OfType<DataRow>().Select(dr => dr.Field<string>(GlobalConfig.pichead[GlobalConfig.picfncol])).ToList();
                                     // Set differences in both directions: names on disk but not in
                                     // the table are inserted, names in the table but not on disk
                                     // are deleted below.
-                                    var missing = matches.Except(dbms).ToList();
-                                    var sobsolete = dbms.Except(matches).ToList();
+                                    var missing = matches.Except(dbnames).ToList();
+                                    var obsolete = dbnames.Except(matches).ToList();
                                     //添加缺失图片
                                     if (missing.Count > 0)
                                     {
                                         //CCtemp_20161111113553.jpg
                                         stst = "SELECT `" + GlobalConfig.cchead[GlobalConfig.ccidcol] + "`,`" + GlobalConfig.cchead[GlobalConfig.ccsmpcol] + "` FROM `" + GlobalConfig.cctb + "`;";
-                                        DataSet zds = linkDatabase.get(stst, GlobalConfig.cctdb, "pub");
-                                        if (zds.Tables.Count > 0)
+                                        DataSet idds = linkDatabase.get(stst, GlobalConfig.cctdb, "pub");
+                                        if (idds.Tables.Count > 0)
                                         {
-                                            DataTable dt = zds.Tables[0];
+                                            DataTable dt = idds.Tables[0];
                                             var cctimeseries = dt.Rows.OfType<DataRow>().Select(dr => dr.Field<double>(GlobalConfig.cchead[GlobalConfig.ccidcol])).ToList();
                                             stst = "INSERT INTO `" + GlobalConfig.pictb + "` VALUES ";
                                             foreach (string x in missing)
@@ -106,21 +106,21 @@ namespace main
                                                 }
                                                 else
                                                 {
-                                                    double agerow = earlier.Max();
+                                                    double prevtime = earlier.Max();
                                                     // The stamps go back through ToString into
                                                     // "yyyyMMddHHmmss", which only parses while the
                                                     // double prints as all 14 digits with no exponent or
                                                     // separators.
-                                                    TimeSpan agei = (DateTime.ParseExact(timenumber.ToString(), "yyyyMMddHHmmss", CultureInfo.InvariantCulture) - DateTime.ParseExact(agerow.ToString(), "yyyyMMddHHmmss", CultureInfo.InvariantCulture));
+                                                    TimeSpan gap = (DateTime.ParseExact(timenumber.ToString(), "yyyyMMddHHmmss", CultureInfo.InvariantCulture) - DateTime.ParseExact(prevtime.ToString(), "yyyyMMddHHmmss", CultureInfo.InvariantCulture));
                                                     // IndexOf gives the position in cctimeseries, which
                                                     // is built from dt.Rows in the same order, so it
                                                     // also indexes dt.Rows.
-                                                    var iReferenceIndex = cctimeseries.IndexOf(agerow);
+                                                    var iReferenceIndex = cctimeseries.IndexOf(prevtime);
                                                     // A photo within one hour of the preceding record
                                                     // takes that record's sample. Example: record
                                                     // 20161111103000 and photo 20161111113553 are 1 h 05
                                                     // m apart, so this branch is skipped.
-                                                    if (agei.TotalHours <= 1) stst = stst + "('" + GlobalConfig.ccdfnpre + timenumber.ToString() + "." + GlobalConfig.ccdfnformat.ToLower() + "', '" + sqlescape(dt.Rows[iReferenceIndex][GlobalConfig.cchead[GlobalConfig.ccsmpcol]].ToString()) + "'), ";
+                                                    if (gap.TotalHours <= 1) stst = stst + "('" + GlobalConfig.ccdfnpre + timenumber.ToString() + "." + GlobalConfig.ccdfnformat.ToLower() + "', '" + sqlescape(dt.Rows[iReferenceIndex][GlobalConfig.cchead[GlobalConfig.ccsmpcol]].ToString()) + "'), ";
                                                     else if (iReferenceIndex != cctimeseries.Count - 1)
                                                     {
                                                         // After more than an hour, the sample is still given
@@ -140,32 +140,32 @@ namespace main
                                         }
                                     }
                                     //删除无用数据
-                                    if (sobsolete.Count > 100)
+                                    if (obsolete.Count > 100)
                                     {
                                         MessageBox.Show("本地图片文件夹图片数量较少，已自动阻止程序删除数据库中图片！");
                                     }
                                     else
                                     {
-                                        // An empty sobsolete list yields IN (''), which matches
+                                        // An empty obsolete list yields IN (''), which matches
                                         // only rows whose file name is empty.
-                                        stst = "DELETE FROM `" + GlobalConfig.pictb + "` WHERE `" + GlobalConfig.pichead[GlobalConfig.picfncol] + "` IN ('" + String.Join("', '", sobsolete.Select(s => sqlescape(s))) + "');";
+                                        stst = "DELETE FROM `" + GlobalConfig.pictb + "` WHERE `" + GlobalConfig.pichead[GlobalConfig.picfncol] + "` IN ('" + String.Join("', '", obsolete.Select(s => sqlescape(s))) + "');";
                                         linkDatabase.excute(stst, GlobalConfig.cctdb, "pub");
                                     }
                                 }
                                 // lastrowind returns -1 when the sample column holds no value, in
                                 // which case no picture marking is done.
-                                int csei = lastrowind(CcDataGrid, GlobalConfig.ccsmpcol);
-                                if (csei > -1)
+                                int lastsmprow = lastrowind(CcDataGrid, GlobalConfig.ccsmpcol);
+                                if (lastsmprow > -1)
                                 {
                                     // Distinct sample ids shown in the grid, used to fetch only
                                     // the picture rows that can matter.
-                                    var z4 = CcDataGrid.Rows.Cast<DataGridViewRow>().Where(x => !x.IsNewRow).Where(x => x.Cells[GlobalConfig.ccsmpcol].Value != null).Select(x => x.Cells[GlobalConfig.ccsmpcol].Value.ToString()).Distinct().ToList();
+                                    var smpids = CcDataGrid.Rows.Cast<DataGridViewRow>().Where(x => !x.IsNewRow).Where(x => x.Cells[GlobalConfig.ccsmpcol].Value != null).Select(x => x.Cells[GlobalConfig.ccsmpcol].Value.ToString()).Distinct().ToList();
                                     bool recordexists = false;
-                                    stst = "SELECT `" + GlobalConfig.pichead[GlobalConfig.picsmpcol] + "` FROM `" + GlobalConfig.pictb + "` WHERE `" + GlobalConfig.pichead[GlobalConfig.picsmpcol] + "` IN ('" + String.Join("', '", z4.Select(s => sqlescape(s))) + "');";
-                                    DataSet zds = linkDatabase.get(stst, GlobalConfig.cctdb, "pub");
-                                    if (zds.Tables.Count > 0)
+                                    stst = "SELECT `" + GlobalConfig.pichead[GlobalConfig.picsmpcol] + "` FROM `" + GlobalConfig.pictb + "` WHERE `" + GlobalConfig.pichead[GlobalConfig.picsmpcol] + "` IN ('" + String.Join("', '", smpids.Select(s => sqlescape(s))) + "');";
+                                    DataSet smppicds = linkDatabase.get(stst, GlobalConfig.cctdb, "pub");
+                                    if (smppicds.Tables.Count > 0)
                                     {
-                                        DataTable dt = zds.Tables[0];
+                                        DataTable dt = smppicds.Tables[0];
                                         if (dt.Rows.Count > 0)
                                         {
                                             // The result is filtered in memory with
@@ -177,9 +177,9 @@ namespace main
                                                 recordexists = true;
                                                 CcDataGrid[GlobalConfig.ccsmpcol, 0].Style.Font = new Font("Arial", 8, FontStyle.Underline);
                                             }
-                                            if (csei > 0)
+                                            if (lastsmprow > 0)
                                             {
-                                                for (int i = 1; i <= csei; i++)
+                                                for (int i = 1; i <= lastsmprow; i++)
                                                 {
                                                     // "==" on the boxed cell values compares references,
                                                     // not contents, so matching samples can fall through
@@ -224,8 +224,8 @@ namespace main
                 }
                 else
                 {
-                    DialogResult ifse = MessageBox.Show("该计算机不具备拍照图片路径访问权限！" + "\n" + "若能访问，请点击“是”设置路径：", "显微镜CCD拍照图片路径", MessageBoxButtons.YesNo);
-                    if (ifse == DialogResult.Yes)
+                    DialogResult answer = MessageBox.Show("该计算机不具备拍照图片路径访问权限！" + "\n" + "若能访问，请点击“是”设置路径：", "显微镜CCD拍照图片路径", MessageBoxButtons.YesNo);
+                    if (answer == DialogResult.Yes)
                     {
                         FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
                         folderBrowserDialog.SelectedPath = GlobalConfig.rootpath;
@@ -233,8 +233,7 @@ namespace main
                         folderBrowserDialog.Description = "显微镜CCD拍照图片存储路径未设置，请选择：";
                         if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
                         {
-                            string imgfolder = folderBrowserDialog.SelectedPath;
-                            GlobalConfig.ccdpicpath = imgfolder;
+                            GlobalConfig.ccdpicpath = folderBrowserDialog.SelectedPath;
                             GlobalConfig.picaccess = true;
                             Properties.Settings.Default.picaccess = linkDatabase.setgsetupvalue(Properties.Settings.Default.picaccess, "true");
                             Properties.Settings.Default.ccdpicpath = linkDatabase.setgsetupvalue(Properties.Settings.Default.ccdpicpath, GlobalConfig.ccdpicpath);
@@ -288,14 +287,13 @@ namespace main
                 // lastswind even when the sample is the last one.
                 string hourst = Convert.ToString(Math.Min(Convert.ToDouble(lastst.ToString("yyyyMMddHHmmss")), Convert.ToDouble(CcDataGrid[GlobalConfig.ccidcol, lastswind].Value)));
                 // For the last sample the bound is the grid's final scan + 1 h.
-                string hourstagefter = lastswind <= lastrowind(CcDataGrid, GlobalConfig.ccsmpcol) ? hourst : Convert.ToString(agst.ToString("yyyyMMddHHmmss"));
+                string hoursafter = lastswind <= lastrowind(CcDataGrid, GlobalConfig.ccsmpcol) ? hourst : agst.ToString("yyyyMMddHHmmss");
                 lastswind = currowind;
                 // Walks up to the row before the sample's run; the -1 check stops at the top of
                 // the grid.
                 while (lastswind >= 0 && Convert.ToString(CcDataGrid[GlobalConfig.ccsmpcol, lastswind].Value) == Convert.ToString(CcDataGrid[GlobalConfig.ccsmpcol, currowind].Value)) { lastswind = lastswind - 1; }
                 string hoursbefore = Convert.ToString(CcDataGrid[GlobalConfig.ccidcol, lastswind + 1].Value);
-                double[] timearray = new[] { Convert.ToDouble(hoursbefore), Convert.ToDouble(hourstagefter) };
-                return timearray;
+                return new[] { Convert.ToDouble(hoursbefore), Convert.ToDouble(hoursafter) };
             }
             else return new double[] { -1, -1 };
         }
@@ -311,21 +309,21 @@ namespace main
         {
             // A new taxonomy row gets its id from the current time in the same yyyyMMddHHmmss form
             // as other ids.
-            if (Convert.ToString(TaxDataGrid[0, e.RowIndex].Value) == "") TaxDataGrid[0, e.RowIndex].Value = DateTime.Now.ToString("yyyyMMddHHmmss");
-            // Column 1 must be unique: a duplicate is cleared and the user is told which row
+            if (Convert.ToString(TaxDataGrid[GlobalConfig.taxidcol, e.RowIndex].Value) == "") TaxDataGrid[GlobalConfig.taxidcol, e.RowIndex].Value = DateTime.Now.ToString("yyyyMMddHHmmss");
+            // The English name must be unique: a duplicate is cleared and the user is told which row
             // already holds it.
-            if (e.ColumnIndex == 1)
+            if (e.ColumnIndex == GlobalConfig.taxtaxencol)
             {
                 foreach (DataGridViewRow row in TaxDataGrid.Rows)
                 {
-                    if (Convert.ToString(row.Cells[1].Value) != "")
+                    if (Convert.ToString(row.Cells[GlobalConfig.taxtaxencol].Value) != "")
                     {
-                        if (row.Cells[1].Value.ToString().Equals(Convert.ToString(TaxDataGrid[1, e.RowIndex].Value)))
+                        if (row.Cells[GlobalConfig.taxtaxencol].Value.ToString().Equals(Convert.ToString(TaxDataGrid[GlobalConfig.taxtaxencol, e.RowIndex].Value)))
                         {
                             if (e.RowIndex != row.Index)
                             {
                                 MessageBox.Show("与" + (row.Index + 1).ToString() + "行重复，请确认！");
-                                TaxDataGrid[1, e.RowIndex].Value = "";
+                                TaxDataGrid[GlobalConfig.taxtaxencol, e.RowIndex].Value = "";
                                 break;
                             }
                         }
@@ -614,13 +612,11 @@ namespace main
             GlobalConfig.taxds = linkDatabase.get(sso, GlobalConfig.cctdb, "pub");
             // Distinct morphology and habitat values fill the drop-downs; with no table returned
             // the lists are cleared.
-            System.Data.DataTable result1 = GlobalConfig.taxds.Tables.Count > 0 ? GlobalConfig.taxds.Tables[0].DefaultView.ToTable(true, "morphology") : null;
-            smpidbox.DataSource = result1;
+            smpidbox.DataSource = GlobalConfig.taxds.Tables.Count > 0 ? GlobalConfig.taxds.Tables[0].DefaultView.ToTable(true, "morphology") : null;
             smpidbox.DisplayMember = "morphology";
             smpidbox.Text = "";
             operaterid.Text = "生境：";
-            System.Data.DataTable result2 = GlobalConfig.taxds.Tables.Count > 0 ? GlobalConfig.taxds.Tables[0].DefaultView.ToTable(true, "habitat") : null;
-            operatoridbox.DataSource = result2;
+            operatoridbox.DataSource = GlobalConfig.taxds.Tables.Count > 0 ? GlobalConfig.taxds.Tables[0].DefaultView.ToTable(true, "habitat") : null;
             operatoridbox.DisplayMember = "habitat";
             // Clears the text that binding a data source selects by default.
             operatoridbox.Text = "";

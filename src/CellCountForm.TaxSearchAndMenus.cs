@@ -55,24 +55,16 @@ namespace main
 
 
             }
-            TextBox textbox1 = taxsearchbox;
-            textbox1.Visible = true;
-            textbox1.Focus();
-            TextBox tb = textbox1 as TextBox;
-            if (tb != null)
-            {
-                tb.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
-                tb.AutoCompleteCustomSource = cursmptaxsource;
-                tb.AutoCompleteSource = AutoCompleteSource.CustomSource;
-                // Places the box on the current cell's row, ending at that cell's right edge.
-                tb.Width = 300;
-                tb.Location = new System.Drawing.Point(CcDataGrid.GetCellDisplayRectangle(CcDataGrid.CurrentCell.ColumnIndex, CcDataGrid.CurrentCell.RowIndex, true).Right - tb.Width, CcDataGrid.GetCellDisplayRectangle(CcDataGrid.CurrentCell.ColumnIndex, CcDataGrid.CurrentCell.RowIndex, true).Y);
-                tb.AcceptsTab = true;
-                tb.Visible = true;
-
-
-
-            }
+            taxsearchbox.Visible = true;
+            taxsearchbox.Focus();
+            taxsearchbox.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+            taxsearchbox.AutoCompleteCustomSource = cursmptaxsource;
+            taxsearchbox.AutoCompleteSource = AutoCompleteSource.CustomSource;
+            // Places the box on the current cell's row, ending at that cell's right edge.
+            taxsearchbox.Width = 300;
+            taxsearchbox.Location = new System.Drawing.Point(CcDataGrid.GetCellDisplayRectangle(CcDataGrid.CurrentCell.ColumnIndex, CcDataGrid.CurrentCell.RowIndex, true).Right - taxsearchbox.Width, CcDataGrid.GetCellDisplayRectangle(CcDataGrid.CurrentCell.ColumnIndex, CcDataGrid.CurrentCell.RowIndex, true).Y);
+            taxsearchbox.AcceptsTab = true;
+            taxsearchbox.Visible = true;
         }
 
         private void taxsearchbox_TextChanged(object sender, EventArgs e)
@@ -92,12 +84,12 @@ namespace main
                 {
                     string targettax = taxsearchbox.Text;
                     // The match ignores case, so a typed name in any letter case finds its row.
-                    int ind2 = cursmptaxs.FindIndex(x => x.Equals(targettax, StringComparison.OrdinalIgnoreCase));
+                    int taxind = cursmptaxs.FindIndex(x => x.Equals(targettax, StringComparison.OrdinalIgnoreCase));
 
-                    if (ind2 >= 0)
+                    if (taxind >= 0)
                     {
                         // Only the row changes; the column stays at cursqind.
-                        CcDataGrid.CurrentCell = CcDataGrid[cursqind, (cursmprow1 + ind2)];
+                        CcDataGrid.CurrentCell = CcDataGrid[cursqind, (cursmprow1 + taxind)];
 
                     }
 

@@ -238,7 +238,7 @@ namespace main
         {
             // An empty change list means nothing to save, so it reports success without touching
             // the database or the status label.
-            if ((ccrowschanged).ToArray().Length == 0)
+            if (ccrowschanged.Count == 0)
             {
                 return true;
             }
@@ -248,9 +248,7 @@ namespace main
             // Row totals are recalculated before the SQL is built, so the saved values reflect the
             // latest counts rather than what was last displayed.
             calcrowschangedtotal(ccrowschanged);
-            string transasql = "";
-
-            transasql = transasql + makesqlstr(CcDataGrid, ccrowschanged, GlobalConfig.cctb, GlobalConfig.cchead, GlobalConfig.cctype);
+            string transasql = makesqlstr(CcDataGrid, ccrowschanged, GlobalConfig.cctb, GlobalConfig.cchead, GlobalConfig.cctype);
 
             // On failure the change list is left as it is, so the same rows are sent again on the
             // next save attempt.
@@ -278,7 +276,7 @@ namespace main
 
             // Row indexes are deduplicated so a row edited several times is written once in the
             // statement.
-            foreach (int i in ((rowschanged).ToArray().Distinct().ToArray().Distinct().ToArray()))
+            foreach (int i in rowschanged.Distinct().ToArray())
             {
                 // Rows are skipped in two cases: a row of the grid named "ccdgv" whose id is not
                 // above 1000, and a row of the grid named "taxdgv" with both taxon names empty.
@@ -395,7 +393,7 @@ namespace main
 
         private bool taxput(List<int> taxrowschanged, bool pubdb = true)
         {
-            if ((taxrowschanged).ToArray().Length == 0)
+            if (taxrowschanged.Count == 0)
             {
                 return true;
             }
@@ -594,8 +592,8 @@ namespace main
             TaxDataGrid.Columns[GlobalConfig.taxsimpledesccol].HeaderCell.Value = "特征描述";
             TaxDataGrid.Columns[GlobalConfig.taxpicpathcol].HeaderCell.Value = "图片文件名（用半角分号“;”分隔）";
             TaxDataGrid.Columns[13].HeaderCell.Value = "细胞体积(µm³)";
-            TaxDataGrid.Columns[14].HeaderCell.Value = "形态分类";
-            TaxDataGrid.Columns[15].HeaderCell.Value = "生境";
+            TaxDataGrid.Columns[GlobalConfig.taxmorphcol].HeaderCell.Value = "形态分类";
+            TaxDataGrid.Columns[GlobalConfig.taxhabitatcol].HeaderCell.Value = "生境";
             TaxDataGrid.Columns[16].HeaderCell.Value = "产毒特征";
             TaxDataGrid.Columns[17].HeaderCell.Value = "毒性描述";
             TaxDataGrid.Columns[18].HeaderCell.Value = "产嗅特征";
@@ -619,8 +617,8 @@ namespace main
             TaxDataGrid.Columns[GlobalConfig.taxsimpledesccol].Width = 120;
             TaxDataGrid.Columns[GlobalConfig.taxpicpathcol].Width = 400;
             TaxDataGrid.Columns[13].Width = 100;
-            TaxDataGrid.Columns[14].Width = 100;
-            TaxDataGrid.Columns[15].Width = 100;
+            TaxDataGrid.Columns[GlobalConfig.taxmorphcol].Width = 100;
+            TaxDataGrid.Columns[GlobalConfig.taxhabitatcol].Width = 100;
             TaxDataGrid.Columns[16].Width = 100;
             TaxDataGrid.Columns[17].Width = 100;
             TaxDataGrid.Columns[18].Width = 100;
@@ -728,7 +726,7 @@ namespace main
                     break;
                 case 3:
 
-                    this.splitContainer1.SplitterDistance = (short)(Convert.ToInt16(this.splitContainer1.Height * 0.4));
+                    this.splitContainer1.SplitterDistance = Convert.ToInt16(this.splitContainer1.Height * 0.4);
                     this.splitContainer2.SplitterDistance = this.splitContainer2.Panel1MinSize;
                     TaxDataGrid.Focus();
                     break;
