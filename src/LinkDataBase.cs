@@ -17,41 +17,41 @@ namespace main
 
         public string connstr(string dbname ="",string dblocation ="pub")
         {
-            string a;
+            string constring;
             switch (dblocation)
             {
                 case "local":
                     if(dbname=="")
-                        a = "SERVER=" + GlobalConfig.dbhost + ";UID=" + GlobalConfig.dbuid + ";PORT=" + GlobalConfig.dbport + ";PASSWORD=" + EncryptDESString.DecryptDES(Convert.ToString(GlobalConfig.dbpass), GlobalConfig.encryptkey) + ";" + "";
+                        constring = "SERVER=" + GlobalConfig.dbhost + ";UID=" + GlobalConfig.dbuid + ";PORT=" + GlobalConfig.dbport + ";PASSWORD=" + EncryptDESString.DecryptDES(GlobalConfig.dbpass, GlobalConfig.encryptkey) + ";";
                     else
-                        a = "SERVER=" + GlobalConfig.dbhost + ";UID=" + GlobalConfig.dbuid + ";PORT=" + GlobalConfig.dbport + ";PASSWORD=" + EncryptDESString.DecryptDES(Convert.ToString(GlobalConfig.dbpass), GlobalConfig.encryptkey) + ";" + "DATABASE=" + dbname +"local"+ ";";
+                        constring = "SERVER=" + GlobalConfig.dbhost + ";UID=" + GlobalConfig.dbuid + ";PORT=" + GlobalConfig.dbport + ";PASSWORD=" + EncryptDESString.DecryptDES(GlobalConfig.dbpass, GlobalConfig.encryptkey) + ";" + "DATABASE=" + dbname +"local"+ ";";
                         break;
                 case "pub":
                     if (dbname == "")
-                        a = "SERVER=" + GlobalConfig.dbhost + ";UID=" + GlobalConfig.dbuid + ";PORT=" + GlobalConfig.dbport + ";PASSWORD=" + EncryptDESString.DecryptDES(Convert.ToString(GlobalConfig.dbpass), GlobalConfig.encryptkey) + ";" + "";
+                        constring = "SERVER=" + GlobalConfig.dbhost + ";UID=" + GlobalConfig.dbuid + ";PORT=" + GlobalConfig.dbport + ";PASSWORD=" + EncryptDESString.DecryptDES(GlobalConfig.dbpass, GlobalConfig.encryptkey) + ";";
                     else
-                        a = "SERVER=" + GlobalConfig.dbhost + ";UID=" + GlobalConfig.dbuid + ";PORT=" + GlobalConfig.dbport + ";PASSWORD=" + EncryptDESString.DecryptDES(Convert.ToString(GlobalConfig.dbpass), GlobalConfig.encryptkey) + ";" + "DATABASE=" + dbname+ "pub" + ";";
+                        constring = "SERVER=" + GlobalConfig.dbhost + ";UID=" + GlobalConfig.dbuid + ";PORT=" + GlobalConfig.dbport + ";PASSWORD=" + EncryptDESString.DecryptDES(GlobalConfig.dbpass, GlobalConfig.encryptkey) + ";" + "DATABASE=" + dbname+ "pub" + ";";
                     break;
                 case "init":
                     if (dbname == "")
-                        a = "SERVER=" + GlobalConfig.initdbhost + ";UID=" + GlobalConfig.initdbuid + ";PORT=" + GlobalConfig.initdbport + ";PASSWORD=" + EncryptDESString.DecryptDES(Convert.ToString(GlobalConfig.initdbpass), GlobalConfig.encryptkey) + ";" + "";
+                        constring = "SERVER=" + GlobalConfig.initdbhost + ";UID=" + GlobalConfig.initdbuid + ";PORT=" + GlobalConfig.initdbport + ";PASSWORD=" + EncryptDESString.DecryptDES(GlobalConfig.initdbpass, GlobalConfig.encryptkey) + ";";
                     else
-                        a = "SERVER=" + GlobalConfig.initdbhost + ";UID=" + GlobalConfig.initdbuid + ";PORT=" + GlobalConfig.initdbport + ";PASSWORD=" + EncryptDESString.DecryptDES(Convert.ToString(GlobalConfig.initdbpass), GlobalConfig.encryptkey) + ";" + "DATABASE=cctdbinit;";
+                        constring = "SERVER=" + GlobalConfig.initdbhost + ";UID=" + GlobalConfig.initdbuid + ";PORT=" + GlobalConfig.initdbport + ";PASSWORD=" + EncryptDESString.DecryptDES(GlobalConfig.initdbpass, GlobalConfig.encryptkey) + ";" + "DATABASE=cctdbinit;";
 
                     break;
                 case "pubbak":
                     if (dbname == "")
-                        a = "SERVER=" + GlobalConfig.initdbhost + ";UID=" + GlobalConfig.initdbuid + ";PORT=" + GlobalConfig.initdbport + ";PASSWORD=" + EncryptDESString.DecryptDES(Convert.ToString(GlobalConfig.initdbpass), GlobalConfig.encryptkey) + ";" + "charset=utf8;";
+                        constring = "SERVER=" + GlobalConfig.initdbhost + ";UID=" + GlobalConfig.initdbuid + ";PORT=" + GlobalConfig.initdbport + ";PASSWORD=" + EncryptDESString.DecryptDES(GlobalConfig.initdbpass, GlobalConfig.encryptkey) + ";" + "charset=utf8;";
                     else
-                        a = "SERVER=" + GlobalConfig.initdbhost + ";UID=" + GlobalConfig.initdbuid + ";PORT=" + GlobalConfig.initdbport + ";PASSWORD=" + EncryptDESString.DecryptDES(Convert.ToString(GlobalConfig.initdbpass), GlobalConfig.encryptkey) + ";" + "DATABASE=" + dbname+";" + "charset=utf8;";
+                        constring = "SERVER=" + GlobalConfig.initdbhost + ";UID=" + GlobalConfig.initdbuid + ";PORT=" + GlobalConfig.initdbport + ";PASSWORD=" + EncryptDESString.DecryptDES(GlobalConfig.initdbpass, GlobalConfig.encryptkey) + ";" + "DATABASE=" + dbname+";" + "charset=utf8;";
                     break;
                 default:
-                    a = default;
+                    constring = default;
                     break;
             }
 
 
-            return a;
+            return constring;
         }
         private MySqlConnection conn = null;
         public MySqlConnection getconn(string dbname = "", string dblocation = "pub")
@@ -63,11 +63,11 @@ namespace main
             try {
                 conn = getconn("",dblocation);
                 conn.Open();
-                bool a = (conn.State != System.Data.ConnectionState.Closed && conn.State != System.Data.ConnectionState.Broken);
+                bool isopen = (conn.State != System.Data.ConnectionState.Closed && conn.State != System.Data.ConnectionState.Broken);
                 conn.Close();
-                return a;
+                return isopen;
             }
-            catch (Exception a)
+            catch (Exception)
             {
                 return false;
             }
@@ -193,9 +193,9 @@ namespace main
             {
                 conn.Open();
                 cmd = new MySqlCommand(sqlstr, conn);
-                int a = Convert.ToInt32(cmd.ExecuteScalar());
+                int n = Convert.ToInt32(cmd.ExecuteScalar());
                 conn.Close();
-                return a;
+                return n;
             }
             catch (Exception ex)
             {
@@ -207,18 +207,18 @@ namespace main
 
         public string getidentstr(string picfn,string dblocation = "pub")
         {
-            String sqlstr = "SELECT " + GlobalConfig.identhead[2] + " FROM "+ GlobalConfig.identtb  + " WHERE " + GlobalConfig.identhead[0] +"= @picfn;";
+            String sqlstr = "SELECT " + GlobalConfig.identhead[2] + " FROM "+ GlobalConfig.identtb  + " WHERE " + GlobalConfig.identhead[GlobalConfig.identfncol] +"= @picfn;";
             conn = getconn(GlobalConfig.cctdb, dblocation);
             try
             {
                 conn.Open();
                 cmd = new MySqlCommand(sqlstr, conn);
                 cmd.Parameters.AddWithValue("@picfn", picfn);
-                Object obj = cmd.ExecuteScalar();
+                object result = cmd.ExecuteScalar();
                 conn.Close();
-                if (obj != null)
+                if (result != null)
                 {
-                    return Convert.ToString(obj);
+                    return Convert.ToString(result);
                 }
                 else
                 {
@@ -240,11 +240,11 @@ namespace main
             {
                 conn.Open();
                 cmd = new MySqlCommand(sqlstr, conn);
-                Object obj = cmd.ExecuteScalar();
+                object result = cmd.ExecuteScalar();
                 conn.Close();
-                if (obj != null)
+                if (result != null)
                 {
-                    return Convert.ToString(obj);
+                    return Convert.ToString(result);
                 }
                 else
                 {

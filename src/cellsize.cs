@@ -41,12 +41,12 @@ namespace main
                     string sqlstr = "SELECT `taxoncn` FROM " + GlobalConfig.taxtb + " WHERE `taxonen` = '" + curtax + "';";
                     // subsqlstr ends with an open quote, so the INSERT must append the count type
                     // and its closing quote next.
-                    subsqlstr = GlobalConfig.curtimeid + ", '" + curtax + "', '" + MySqlHelper.EscapeString(Convert.ToString(ldb.scalar(sqlstr, GlobalConfig.cctdb, "pub"))) + "', '";
+                    subsqlstr = GlobalConfig.curtimeid + ", '" + curtax + "', '" + MySqlHelper.EscapeString(ldb.scalar(sqlstr, GlobalConfig.cctdb, "pub")) + "', '";
                 }
                 else
                 {
                     string sqlstr = "SELECT `taxonen` FROM " + GlobalConfig.taxtb + " WHERE `taxoncn` = '" + curtax + "';";
-                    subsqlstr = GlobalConfig.curtimeid + ", '" + MySqlHelper.EscapeString(Convert.ToString(ldb.scalar(sqlstr, GlobalConfig.cctdb, "pub"))) + "', '" + curtax + "', '";
+                    subsqlstr = GlobalConfig.curtimeid + ", '" + MySqlHelper.EscapeString(ldb.scalar(sqlstr, GlobalConfig.cctdb, "pub")) + "', '" + curtax + "', '";
                 }
                 
                 double total, cellnum;
@@ -57,10 +57,9 @@ namespace main
                 }
                 cellsizelbl.Text = Convert.ToString(Math.Round(total / cellnum, 4));
                 
-                string str = "";
                 // The values follow the column order of sizehead: key, time id, Latin name,
                 // Chinese name, count type, size. The size is inserted unquoted as a number.
-                str = "INSERT INTO " + GlobalConfig.sizetb + " (" + String.Join(", ", GlobalConfig.sizehead) + ") VALUES ((" + GlobalConfig.sizehead[GlobalConfig.sizepkeyind] + "), " + subsqlstr + MySqlHelper.EscapeString(counttypebox.Text) + "', " + cellsizelbl.Text + ");";
+                string str = "INSERT INTO " + GlobalConfig.sizetb + " (" + String.Join(", ", GlobalConfig.sizehead) + ") VALUES ((" + GlobalConfig.sizehead[GlobalConfig.sizepkeyind] + "), " + subsqlstr + MySqlHelper.EscapeString(counttypebox.Text) + "', " + cellsizelbl.Text + ");";
                 
                 ldb.excute(str, GlobalConfig.cctdb, "pub");
                 getcurtaxsize();
@@ -225,14 +224,14 @@ namespace main
             {
                 // 删除数据库的相应行
                 string sqlstr = "DELETE FROM `" + tbname + "` WHERE `" + head[pkeyind] + "` IN (";
-                foreach (DataGridViewRow row1 in dgv.SelectedRows)
+                foreach (DataGridViewRow row in dgv.SelectedRows)
                 {
                     // Rows with an empty key are skipped. If every selected row is skipped, no
                     // statement is sent.
-                    if (Convert.ToString(row1.Cells[pkeyind].Value) != "")
+                    if (Convert.ToString(row.Cells[pkeyind].Value) != "")
                     {
                         haschanged = true;
-                        sqlstr = sqlstr + "'" + MySqlHelper.EscapeString(Convert.ToString(row1.Cells[pkeyind].Value)) + "', ";
+                        sqlstr = sqlstr + "'" + MySqlHelper.EscapeString(Convert.ToString(row.Cells[pkeyind].Value)) + "', ";
                     }
                 }
 

@@ -17,7 +17,7 @@ namespace main
             dbhost.Text = GlobalConfig.dbhost;
             dbport.Text = GlobalConfig.dbport;
             dbuid.Text = GlobalConfig.dbuid;
-            dbpass.Text = EncryptDESString.DecryptDES(Convert.ToString(GlobalConfig.dbpass), GlobalConfig.encryptkey);
+            dbpass.Text = EncryptDESString.DecryptDES(GlobalConfig.dbpass, GlobalConfig.encryptkey);
             dbname.Text = GlobalConfig.dbname;
         }
 

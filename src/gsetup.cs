@@ -25,7 +25,7 @@ namespace main {
             cachedbhost.Text = GlobalConfig.cachedbhost;
             cachedbport.Text = GlobalConfig.cachedbport;
             cachedbuid.Text = GlobalConfig.cachedbuid;
-            cachedbpass.Text = EncryptDESString.DecryptDES(Convert.ToString(GlobalConfig.cachedbpass), GlobalConfig.encryptkey);
+            cachedbpass.Text = EncryptDESString.DecryptDES(GlobalConfig.cachedbpass, GlobalConfig.encryptkey);
             cachedbname.Text = GlobalConfig.cachedbname;
             ccnday.Text = Convert.ToString(GlobalConfig.ccnday);
             blknline.Text = Convert.ToString(GlobalConfig.blknline);
@@ -36,7 +36,7 @@ namespace main {
             ccdpicpath.Text = GlobalConfig.ccdpicpath;
             ccdprocname.Text = GlobalConfig.ccdprocname;
             datasaveinterval.Text = Convert.ToString(GlobalConfig.datasaveinterval);
-            ccdautoname.Text = Convert.ToString(GlobalConfig.ccdautoname);
+            ccdautoname.Text = GlobalConfig.ccdautoname;
             // This is the baseline that the closing handler compares against to decide whether to
             // start or stop the renaming helper.
             initccdautoname = GlobalConfig.ccdautoname;
@@ -223,32 +223,32 @@ namespace main {
             GlobalConfig.ccdpicfnpre = ccdautonamepre.Text;
             //各种初始化参数
             GlobalConfig.ccncol = GlobalConfig.cchead1.Length;
-            string[] str0 = new string[100];
+            string[] countheads = new string[100];
             for (int i = 0; i < 100; i++) {
-                str0[i] = string.Format("s{0}", i + 1);
+                countheads[i] = string.Format("s{0}", i + 1);
             }
             // cchead, cctype and ccinfo are each the fixed part plus 100 generated entries, and
             // they must stay the same length so that header, type and extra info line up by index.
-            string[] str1 = new string[GlobalConfig.cchead1.Length + 100];
-            GlobalConfig.cchead1.CopyTo(str1, 0);
-            str0.CopyTo(str1, GlobalConfig.cchead1.Length);
-            GlobalConfig.cchead = str1;
-            string[] str2 = new string[100];
+            string[] heads = new string[GlobalConfig.cchead1.Length + 100];
+            GlobalConfig.cchead1.CopyTo(heads, 0);
+            countheads.CopyTo(heads, GlobalConfig.cchead1.Length);
+            GlobalConfig.cchead = heads;
+            string[] counttypes = new string[100];
             for (int i = 0; i < 100; i++) {
-                str2[i] = "VarChar(50)";
+                counttypes[i] = "VarChar(50)";
             }
-            string[] str3 = new string[GlobalConfig.cctype1.Length + 100];
-            GlobalConfig.cctype1.CopyTo(str3, 0);
-            str2.CopyTo(str3, GlobalConfig.cctype1.Length);
-            GlobalConfig.cctype = str3;
-            string[] str4 = new string[100];
+            string[] types = new string[GlobalConfig.cctype1.Length + 100];
+            GlobalConfig.cctype1.CopyTo(types, 0);
+            counttypes.CopyTo(types, GlobalConfig.cctype1.Length);
+            GlobalConfig.cctype = types;
+            string[] countinfo = new string[100];
             for (int i = 0; i < 100; i++) {
-                str4[i] = "";
+                countinfo[i] = "";
             }
-            string[] str5 = new string[GlobalConfig.ccinfo1.Length + 100];
-            GlobalConfig.ccinfo1.CopyTo(str5, 0);
-            str4.CopyTo(str5, GlobalConfig.ccinfo1.Length);
-            GlobalConfig.ccinfo = str5;
+            string[] info = new string[GlobalConfig.ccinfo1.Length + 100];
+            GlobalConfig.ccinfo1.CopyTo(info, 0);
+            countinfo.CopyTo(info, GlobalConfig.ccinfo1.Length);
+            GlobalConfig.ccinfo = info;
             // blkinfo and ccinfo now refer to the same array, so setting blkinfo[0] below also
             // changes ccinfo[0].
             GlobalConfig.blkinfo = GlobalConfig.ccinfo;

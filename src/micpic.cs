@@ -74,9 +74,9 @@ namespace main
         {
             string path = curpath();
             // imgput binds only @file, so the other values are escaped into the SQL text.
-            string sqlstr = "INSERT INTO `" + GlobalConfig.identtb + "` (`" + GlobalConfig.identhead[0] + "`, `" + GlobalConfig.identhead[1] + "`, `" + GlobalConfig.identhead[2] + "`, `" + GlobalConfig.identhead[3] + "`) VALUES ('"
+            string sqlstr = "INSERT INTO `" + GlobalConfig.identtb + "` (`" + GlobalConfig.identhead[GlobalConfig.identfncol] + "`, `" + GlobalConfig.identhead[GlobalConfig.identsmpcol] + "`, `" + GlobalConfig.identhead[2] + "`, `" + GlobalConfig.identhead[3] + "`) VALUES ('"
                 + MySqlHelper.EscapeString(Path.GetFileName(path)) + "', '" + MySqlHelper.EscapeString(GlobalConfig.cursmpid) + "', '" + MySqlHelper.EscapeString(identbox.Text) + "', @file) ON DUPLICATE KEY UPDATE `"
-                + GlobalConfig.identhead[1] + "` = VALUES(`" + GlobalConfig.identhead[1] + "`), `" + GlobalConfig.identhead[2] + "` = VALUES(`" + GlobalConfig.identhead[2] + "`), `" + GlobalConfig.identhead[3] + "` = VALUES(`" + GlobalConfig.identhead[3] + "`);";
+                + GlobalConfig.identhead[GlobalConfig.identsmpcol] + "` = VALUES(`" + GlobalConfig.identhead[GlobalConfig.identsmpcol] + "`), `" + GlobalConfig.identhead[2] + "` = VALUES(`" + GlobalConfig.identhead[2] + "`), `" + GlobalConfig.identhead[3] + "` = VALUES(`" + GlobalConfig.identhead[3] + "`);";
             ldb.imgput(sqlstr, path, GlobalConfig.cctdb, "pub");
         }
     }
